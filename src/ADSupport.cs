@@ -1,9 +1,6 @@
 using UnityEngine;
 using Logic;
 using Client;
-using Client.Population;
-using Client.Actor;
-using Client.Tasker;
 
 
 public class ADSupport : MonoBehaviour

@@ -3,8 +3,6 @@ using UnityEngine;
 using Logic;
 using Logic.LPC;
 using Client;
-using Client.Population;
-using Client.Tasker;
 using TDGA=TalkingDataGA;
 
 /// <summary>

@@ -6,6 +6,7 @@ using Logic;
 using System.Collections;
 using System.Security.Cryptography;
 using Logic.Operation;
+using LitJson;
 using Object = UnityEngine.Object;
 
 

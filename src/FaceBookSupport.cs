@@ -4,7 +4,6 @@ using UnityEngine;
 using Logic;
 using Logic.LPC;
 using Client;
-using Client.Population;
 
 public class FaceBookSupport : SdkBase
 {

@@ -3,7 +3,6 @@ using System.Net.Sockets;
 using System.Collections;
 using System.Collections.Generic;
 using Client;
-using Client.Tasker;
 using Logic;
 
 /// <summary>

@@ -1,7 +1,6 @@
 using UnityEngine;
 using Logic;
 using Client;
-using Client.Population;
 
 /// <summary>
 /// Empty component class.

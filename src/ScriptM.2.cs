@@ -1,15 +1,9 @@
 using System.Collections.Generic;
 using System;
 using Logic;
-using Cross;
-using Engine.Utility;
 using Logic.LPC;
-using AutoBuildPlatform;
 using Vector2 = UnityEngine.Vector2;
 using Vector3 = UnityEngine.Vector3;
-using Base;
-using Google.ProtocolBuffers;
-using Long.Proto;
 
 public partial class ScriptM
 {

@@ -10,7 +10,7 @@ using Logic.LPC;
 /// id, amount, ...], "level": n}. The entries already in effect come first, each at its fixed
 /// level. After them come the upcoming unlock entries, sorted by level.
 /// </summary>
-public class ScriptM
+public partial class ScriptM
 {
     /// <summary>
     /// 获得技能效果数值

@@ -3,10 +3,8 @@ using System.Collections;
 using System.Collections.Generic;
 using UnityEngine;
 using Logic;
+using Logic.LPC;
 using Client;
-using Client.Population;
-using Client.Tasker;
-using UnityEngine.EventSystems;
 
 public class Sdk3rd : MonoBehaviour
 {

@@ -1,0 +1,13 @@
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using UnityEngine;
+using Logic;
+using Logic.LPC;
+using Object = UnityEngine.Object;
+
+public class BattleField
+{
+    public static GameObject FindFighterGameObject(string rid) { throw new NotImplementedException(); }
+    public static void Init() { throw new NotImplementedException(); }
+}

@@ -1,0 +1,13 @@
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using UnityEngine;
+using Logic;
+using Logic.LPC;
+using Object = UnityEngine.Object;
+
+public class DodgeCtr : MonoBehaviour
+{
+    public bool IsEnd { get; }
+    public void StartPlay() { throw new NotImplementedException(); }
+}
