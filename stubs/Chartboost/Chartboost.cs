@@ -1,11 +1,27 @@
-using System;
+// Stand-in for the Chartboost ad SDK: records Init/Start/Stop/Destroy in calls.
 using System.Collections.Generic;
-using UnityEngine;
 
 public class Chartboost
 {
-    public static void Destroy() { throw new NotImplementedException(); }
-    public static void Init() { throw new NotImplementedException(); }
-    public static void Start() { throw new NotImplementedException(); }
-    public static void Stop() { throw new NotImplementedException(); }
+    public static List<string> calls = new List<string>();
+
+    public static void Init()
+    {
+        calls.Add("Init");
+    }
+
+    public static void Start()
+    {
+        calls.Add("Start");
+    }
+
+    public static void Stop()
+    {
+        calls.Add("Stop");
+    }
+
+    public static void Destroy()
+    {
+        calls.Add("Destroy");
+    }
 }

@@ -1,5 +1,4 @@
-using System;
-using System.Collections.Generic;
+// Stand-in for NGUI's UIAnchor: keeps a widget anchored; only its depth z.
 using UnityEngine;
 
 public class UIAnchor : MonoBehaviour

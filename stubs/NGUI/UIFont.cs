@@ -1,8 +1,7 @@
-using System;
-using System.Collections.Generic;
+// Stand-in for NGUI's UIFont: a font component whose dynamic font is set from a prefab (dynamicFont=<path of a .ttf>).
 using UnityEngine;
 
 public class UIFont : MonoBehaviour
 {
-    public Font dynamicFont { get; set; }
+    public Font dynamicFont;
 }

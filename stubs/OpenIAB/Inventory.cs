@@ -1,11 +1,15 @@
-using System;
+// Stand-in for OpenIAB's OnePF.Inventory: the purchases the store says the player owns.
 using System.Collections.Generic;
-using UnityEngine;
 
 namespace OnePF
 {
     public class Inventory
     {
-        public List<Purchase> GetAllPurchases() { throw new NotImplementedException(); }
+        internal List<Purchase> purchases;
+
+        public List<Purchase> GetAllPurchases()
+        {
+            return new List<Purchase>(purchases);
+        }
     }
 }

@@ -1,7 +1,4 @@
-using System;
-using System.Collections.Generic;
-using UnityEngine;
-
+// Stand-in for OpenIAB's OnePF.OpenIAB_Android: the store names.
 namespace OnePF
 {
     public class OpenIAB_Android

@@ -1,13 +1,11 @@
-using System;
+// Stand-in for OpenIAB's OnePF.Options: init settings.
 using System.Collections.Generic;
-using UnityEngine;
 
 namespace OnePF
 {
     public class Options
     {
-        public Options() { throw new NotImplementedException(); }
-        public Dictionary<string, string> storeKeys;
+        public Dictionary<string, string> storeKeys = new Dictionary<string, string>();
         public OptionsVerifyMode verifyMode;
     }
 }

@@ -1,7 +1,4 @@
-using System;
-using System.Collections.Generic;
-using UnityEngine;
-
+// Stand-in for OpenIAB's OnePF.OptionsVerifyMode: how purchases are verified on the device.
 namespace OnePF
 {
     public enum OptionsVerifyMode

@@ -1,8 +1,4 @@
-using System;
-using System.Collections.Generic;
-using UnityEngine;
-
+// Stand-in for TalkingData's TDGAAccount: the player account object (the game only holds a reference).
 public class TDGAAccount
 {
-
 }

@@ -1,9 +1,17 @@
-using System;
+// Stand-in for the TalkingData game analytics SDK (TalkingDataGA): records session starts and ends in calls.
 using System.Collections.Generic;
-using UnityEngine;
 
 public class TalkingDataGA
 {
-    public static void OnEnd() { throw new NotImplementedException(); }
-    public static void OnStart(string appID, string channelId) { throw new NotImplementedException(); }
+    public static List<string> calls = new List<string>();
+
+    public static void OnStart(string appID, string channelId)
+    {
+        calls.Add("OnStart " + appID + " " + channelId);
+    }
+
+    public static void OnEnd()
+    {
+        calls.Add("OnEnd");
+    }
 }

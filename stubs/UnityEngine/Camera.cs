@@ -1,11 +1,7 @@
-using System;
-using System.Collections;
-using System.Collections.Generic;
-
+// Stand-in for UnityEngine.Camera: only whether it is enabled.
 namespace UnityEngine
 {
     public class Camera : Behaviour
     {
-
     }
 }

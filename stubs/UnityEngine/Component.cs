@@ -1,13 +1,17 @@
-using System;
-using System.Collections;
-using System.Collections.Generic;
-
+// Stand-in for UnityEngine.Component: something attached to a GameObject.
 namespace UnityEngine
 {
     public class Component : Object
     {
-        public GameObject gameObject { get; }
-        public T GetComponent<T>() { throw new NotImplementedException(); }
-        public Transform transform { get; }
+        public GameObject gameObject { get; internal set; }
+
+        public Transform transform { get { return gameObject.transform; } }
+
+        public override string name { get { return gameObject.name; } set { gameObject.name = value; } }
+
+        public T GetComponent<T>()
+        {
+            return gameObject.GetComponent<T>();
+        }
     }
 }

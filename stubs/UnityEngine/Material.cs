@@ -1,11 +1,8 @@
-using System;
-using System.Collections;
-using System.Collections.Generic;
-
+// Stand-in for UnityEngine.Material: holds the texture a font draws into.
 namespace UnityEngine
 {
     public class Material : Object
     {
-        public Texture mainTexture { get; }
+        public Texture mainTexture { get; set; }
     }
 }

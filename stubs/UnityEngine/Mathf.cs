@@ -1,12 +1,18 @@
+// Stand-in for UnityEngine.Mathf.
 using System;
-using System.Collections;
-using System.Collections.Generic;
 
 namespace UnityEngine
 {
     public struct Mathf
     {
-        public static float Abs(float f) { throw new NotImplementedException(); }
-        public static float Max(float a, float b) { throw new NotImplementedException(); }
+        public static float Abs(float f)
+        {
+            return Math.Abs(f);
+        }
+
+        public static float Max(float a, float b)
+        {
+            return Math.Max(a, b);
+        }
     }
 }

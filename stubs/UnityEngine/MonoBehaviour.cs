@@ -1,12 +1,29 @@
-using System;
+// Stand-in for UnityEngine.MonoBehaviour: a script whose messages (Awake, Start, Update, ...) the player loop calls by reflection.
 using System.Collections;
-using System.Collections.Generic;
 
 namespace UnityEngine
 {
     public class MonoBehaviour : Behaviour
     {
-        public Coroutine StartCoroutine(IEnumerator routine) { throw new NotImplementedException(); }
-        public void StopAllCoroutines() { throw new NotImplementedException(); }
+        internal bool started;
+
+        public Coroutine StartCoroutine(IEnumerator routine)
+        {
+            Coroutine c = new Coroutine(this, routine);
+            PlayerLoop.routines.Add(c);
+            c.Step();
+            return c;
+        }
+
+        public void StopAllCoroutines()
+        {
+            foreach (Coroutine c in PlayerLoop.routines)
+            {
+                if (c.owner == this)
+                {
+                    c.done = true;
+                }
+            }
+        }
     }
 }

@@ -1,15 +1,19 @@
-using System;
-using System.Collections;
-using System.Collections.Generic;
-
+// Stand-in for UnityEngine.Rect.
 namespace UnityEngine
 {
     public struct Rect
     {
-        public Rect(float x, float y, float width, float height) { throw new NotImplementedException(); }
-        public float height { get; }
-        public float width { get; }
-        public float x { get; }
-        public float y { get; }
+        public float x { get; set; }
+        public float y { get; set; }
+        public float width { get; set; }
+        public float height { get; set; }
+
+        public Rect(float x, float y, float width, float height)
+        {
+            this.x = x;
+            this.y = y;
+            this.width = width;
+            this.height = height;
+        }
     }
 }

@@ -1,11 +1,8 @@
-using System;
-using System.Collections;
-using System.Collections.Generic;
-
+// Stand-in for UnityEngine.Screen: the device screen's settings.
 namespace UnityEngine
 {
     public sealed class Screen
     {
-        public static int sleepTimeout { get; set; }
+        public static int sleepTimeout { get; set; } = SleepTimeout.SystemSetting;
     }
 }

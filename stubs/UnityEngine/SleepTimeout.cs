@@ -1,11 +1,9 @@
-using System;
-using System.Collections;
-using System.Collections.Generic;
-
+// Stand-in for UnityEngine.SleepTimeout: values of Screen.sleepTimeout.
 namespace UnityEngine
 {
     public sealed class SleepTimeout
     {
         public const int NeverSleep = -1;
+        public const int SystemSetting = -2;
     }
 }

@@ -1,11 +1,7 @@
-using System;
-using System.Collections;
-using System.Collections.Generic;
-
+// Stand-in for UnityEngine.Texture: base of textures.
 namespace UnityEngine
 {
     public class Texture : Object
     {
-
     }
 }

@@ -1,12 +1,18 @@
-using System;
-using System.Collections;
-using System.Collections.Generic;
-
+// Stand-in for UnityEngine.Texture2D: a pixel array (blank until something draws into it).
 namespace UnityEngine
 {
     public sealed class Texture2D : Texture
     {
-        public Texture2D(int width, int height) { throw new NotImplementedException(); }
-        public Color[] GetPixels() { throw new NotImplementedException(); }
+        internal Color[] pixels;
+
+        public Texture2D(int width, int height)
+        {
+            pixels = new Color[width * height];
+        }
+
+        public Color[] GetPixels()
+        {
+            return (Color[])pixels.Clone();
+        }
     }
 }

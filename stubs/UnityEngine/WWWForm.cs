@@ -1,13 +1,20 @@
-using System;
-using System.Collections;
+// Stand-in for UnityEngine.WWWForm: fields of a form POST (sent url-encoded).
 using System.Collections.Generic;
 
 namespace UnityEngine
 {
     public class WWWForm
     {
-        public WWWForm() { throw new NotImplementedException(); }
-        public void AddField(string fieldName, string value) { throw new NotImplementedException(); }
-        public void AddField(string fieldName, int i) { throw new NotImplementedException(); }
+        internal List<KeyValuePair<string, string>> fields = new List<KeyValuePair<string, string>>();
+
+        public void AddField(string fieldName, string value)
+        {
+            fields.Add(new KeyValuePair<string, string>(fieldName, value));
+        }
+
+        public void AddField(string fieldName, int i)
+        {
+            AddField(fieldName, i.ToString());
+        }
     }
 }

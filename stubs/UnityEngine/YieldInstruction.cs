@@ -1,11 +1,7 @@
-using System;
-using System.Collections;
-using System.Collections.Generic;
-
+// Stand-in for UnityEngine.YieldInstruction: base of what a coroutine may yield.
 namespace UnityEngine
 {
     public class YieldInstruction
     {
-
     }
 }
