@@ -8,6 +8,7 @@ namespace UnityEngine
     {
         internal List<Component> components = new List<Component>();
         internal bool live;
+        public int layer;
 
         public GameObject() : this("New Game Object")
         {

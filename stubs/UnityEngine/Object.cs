@@ -38,6 +38,7 @@ namespace UnityEngine
         static GameObject Clone(GameObject src, Transform parent)
         {
             GameObject go = new GameObject(src.name, false);
+            go.layer = src.layer;
             go.transform.localPosition = src.transform.localPosition;
             go.transform.localScale = src.transform.localScale;
             go.transform.SetParent(parent);

@@ -7,7 +7,7 @@ namespace UnityEngine
 {
     public sealed class WWW
     {
-        static readonly HttpClient client = new HttpClient();
+        static readonly HttpClient client = new HttpClient(new HttpClientHandler { UseProxy = false });
         readonly Task task;
         volatile bool done;
         string _error;
