@@ -107,6 +107,7 @@ public class Scheduler : MonoBehaviour
 
     public static void Add(string content, params object[] args)
     {
+        logs.Add(string.Format(content, args));
     }
 
     public static void Print()

@@ -1,12 +1,12 @@
-using System;
-using System.Collections;
-using System.Collections.Generic;
 using UnityEngine;
-using Logic;
-using Logic.LPC;
-using Object = UnityEngine.Object;
 
+/// <summary>
+/// 内建资源管理器：游戏包里自带的资源（Resources 目录）
+/// </summary>
 public class BuiltinResourceM
 {
-    public static void Init() { throw new NotImplementedException(); }
+    public static void Init()
+    {
+        Debug.Log("内建资源管理器初始化");
+    }
 }

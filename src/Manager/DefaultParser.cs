@@ -1,12 +1,6 @@
-using System;
-using System.Collections;
-using System.Collections.Generic;
-using UnityEngine;
-using Logic;
-using Logic.LPC;
-using Object = UnityEngine.Object;
-
+/// <summary>
+/// 默认的资源解析器：不做解析
+/// </summary>
 public class DefaultParser
 {
-
 }

@@ -1,12 +1,10 @@
-using System;
-using System.Collections;
-using System.Collections.Generic;
-using UnityEngine;
-using Logic;
-using Logic.LPC;
-using Object = UnityEngine.Object;
-
+/// <summary>
+/// 副本管理器
+/// </summary>
 public class InstanceM
 {
-    public static void Init() { throw new NotImplementedException(); }
+    public static void Init()
+    {
+        App.log.Trace("InstanceM.cs", "副本管理器初始化");
+    }
 }

@@ -1,12 +1,10 @@
-using System;
-using System.Collections;
-using System.Collections.Generic;
-using UnityEngine;
-using Logic;
-using Logic.LPC;
-using Object = UnityEngine.Object;
-
+/// <summary>
+/// NPC管理器
+/// </summary>
 public class NpcM
 {
-    public static void Init() { throw new NotImplementedException(); }
+    public static void Init()
+    {
+        App.log.Trace("NpcM.cs", "NPC管理器初始化");
+    }
 }

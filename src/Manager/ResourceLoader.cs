@@ -1,12 +1,12 @@
-using System;
-using System.Collections;
-using System.Collections.Generic;
 using UnityEngine;
-using Logic;
-using Logic.LPC;
-using Object = UnityEngine.Object;
 
-public class ResourceLoader<T, P>
+/// <summary>
+/// 资源载入器，P 为资源的解析器；RawObject 取未经解析的原始资源
+/// </summary>
+public class ResourceLoader<T, P> where T : Object
 {
-    public static T RawObject(string path) { throw new NotImplementedException(); }
+    public static T RawObject(string path)
+    {
+        return Resources.Load(path) as T;
+    }
 }

@@ -1,12 +1,3 @@
-using System;
-using System.Collections;
-using System.Collections.Generic;
-using UnityEngine;
-using Logic;
-using Logic.LPC;
-using Object = UnityEngine.Object;
-
 public class FullScreenUIScene : Scene
 {
-    public FullScreenUIScene() { throw new NotImplementedException(); }
 }

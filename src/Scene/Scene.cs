@@ -1,12 +1,6 @@
-using System;
-using System.Collections;
-using System.Collections.Generic;
-using UnityEngine;
-using Logic;
-using Logic.LPC;
-using Object = UnityEngine.Object;
-
+/// <summary>
+/// 场景处理器的基类，由 SceneM 统一登记
+/// </summary>
 public abstract class Scene
 {
-
 }
