@@ -1,13 +1,17 @@
 using System;
-using System.Collections;
-using System.Collections.Generic;
-using UnityEngine;
-using Logic;
-using Logic.LPC;
-using Object = UnityEngine.Object;
+using System.IO;
 
 public class FileUtil2
 {
-    public static string ReadFile(string path) { throw new NotImplementedException(); }
-    public static string ReadResourceFile(string path) { throw new NotImplementedException(); }
+    // 读整个文件，文件不存在返回空串（App.ver把空串当作未读到）
+    public static string ReadFile(string path)
+    {
+        return File.Exists(path) ? File.ReadAllText(path) : string.Empty;
+    }
+
+    // 读Resources下的文本资源"<path>.txt"
+    public static string ReadResourceFile(string path)
+    {
+        return ReadFile(Path.Combine(AppContext.BaseDirectory, "Assets", "Resources", path + ".txt"));
+    }
 }

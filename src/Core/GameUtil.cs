@@ -1,13 +1,13 @@
-using System;
-using System.Collections;
-using System.Collections.Generic;
 using UnityEngine;
-using Logic;
-using Logic.LPC;
-using Object = UnityEngine.Object;
 
 public class GameUtil
 {
-    public static string[] Explode(string str, string sep) { throw new NotImplementedException(); }
-    public static int Tick { get; }
+    // 按分隔串切开（同PHP的explode）
+    public static string[] Explode(string str, string sep)
+    {
+        return str.Split(new string[] { sep }, System.StringSplitOptions.None);
+    }
+
+    // 毫秒计时，走引擎时钟
+    public static int Tick { get { return (int)(Time.time * 1000); } }
 }

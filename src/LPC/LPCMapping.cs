@@ -1,19 +1,22 @@
-using System;
-using System.Collections;
 using System.Collections.Generic;
-using UnityEngine;
-using Logic;
-using Logic.LPC;
-using Object = UnityEngine.Object;
 
 namespace Logic.LPC
 {
+    // 键是int或string，两者互不相同（1与"1"是两个键）；读不存在的键得null
     public class LPCMapping
     {
-        public void Add(string key, LPCValue value) { throw new NotImplementedException(); }
-        public bool ContainsKey(string key) { throw new NotImplementedException(); }
-        public ICollection<object> Keys { get; }
-        public LPCValue this[string key] { get { throw new NotImplementedException(); } set { throw new NotImplementedException(); } }
-        public LPCValue this[int key] { get { throw new NotImplementedException(); } set { throw new NotImplementedException(); } }
+        private readonly Dictionary<object, LPCValue> map = new Dictionary<object, LPCValue>();
+
+        public void Add(string key, LPCValue value) { map[key] = value; }
+        public bool ContainsKey(string key) { return map.ContainsKey(key); }
+        public ICollection<object> Keys { get { return map.Keys; } }
+        public LPCValue this[string key] { get { return Get(key); } set { map[key] = value; } }
+        public LPCValue this[int key] { get { return Get(key); } set { map[key] = value; } }
+
+        private LPCValue Get(object key)
+        {
+            LPCValue v;
+            return map.TryGetValue(key, out v) ? v : null;
+        }
     }
 }

@@ -1,18 +1,11 @@
-using System;
-using System.Collections;
-using System.Collections.Generic;
-using UnityEngine;
-using Logic;
-using Logic.LPC;
-using Object = UnityEngine.Object;
-
 namespace Logic.LPC
 {
     public class LPCValueFactory
     {
-        public static LPCValue Create(int value) { throw new NotImplementedException(); }
-        public static LPCValue Create(string value) { throw new NotImplementedException(); }
-        public static LPCValue CreateArray() { throw new NotImplementedException(); }
-        public static LPCValue CreateMapping() { throw new NotImplementedException(); }
+        public static LPCValue Create(int value) { return new LPCValue(value); }
+        public static LPCValue Create(float value) { return new LPCValue(value); }
+        public static LPCValue Create(string value) { return new LPCValue(value); }
+        public static LPCValue CreateArray() { return new LPCValue(new LPCArray()); }
+        public static LPCValue CreateMapping() { return new LPCValue(new LPCMapping()); }
     }
 }

@@ -1,12 +1,24 @@
-using System;
-using System.Collections;
 using System.Collections.Generic;
-using UnityEngine;
-using Logic;
 using Logic.LPC;
-using Object = UnityEngine.Object;
 
 public class Baggage
 {
-    public Property GetCarryByPos(string pos) { throw new NotImplementedException(); }
+    private readonly Dictionary<string, Property> carry = new Dictionary<string, Property>();
+
+    public Baggage(LPCMapping pos2item)
+    {
+        if (pos2item == null) return;
+        foreach (object pos in pos2item.Keys)
+        {
+            LPCValue item = pos is string ? pos2item[(string)pos] : pos2item[(int)pos];
+            if (item != null && item.IsMapping) carry[pos.ToString()] = new Property(item.AsMapping);
+        }
+    }
+
+    // 该位置上携带的物品，没有返回null
+    public Property GetCarryByPos(string pos)
+    {
+        Property ob;
+        return carry.TryGetValue(pos, out ob) ? ob : null;
+    }
 }

@@ -1,12 +1,20 @@
-using System;
-using System.Collections;
-using System.Collections.Generic;
-using UnityEngine;
-using Logic;
 using Logic.LPC;
-using Object = UnityEngine.Object;
 
 public class SkillContainer
 {
-    public LPCMapping GetAllSkills() { throw new NotImplementedException(); }
+    private readonly Dbase dbase;
+
+    public SkillContainer(Dbase dbase) { this.dbase = dbase; }
+
+    // dbase里的"skills"映射，没有就建一个空的
+    public LPCMapping GetAllSkills()
+    {
+        LPCValue v = dbase.Query("skills");
+        if (v == null || !v.IsMapping)
+        {
+            dbase.Set("skills", LPCValueFactory.CreateMapping());
+            v = dbase.Query("skills");
+        }
+        return v.AsMapping;
+    }
 }
