@@ -1,11 +1,6 @@
-using System;
-using System.Collections;
-using System.Collections.Generic;
-using UnityEngine;
-using Logic;
 using Logic.LPC;
-using Object = UnityEngine.Object;
 
+// 一步动作的数据：para是动作参数，args是附加选项
 public class ActionNode
 {
     public LPCMapping args;

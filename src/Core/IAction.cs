@@ -1,20 +1,25 @@
-using System;
-using System.Collections;
-using System.Collections.Generic;
-using UnityEngine;
-using Logic;
 using Logic.LPC;
-using Object = UnityEngine.Object;
 
+// 战斗中的一步；state：1 播放中，2 结束
 public abstract class IAction
 {
+    public Property source;
+    public Property target;
+    protected int state;
+    protected string msgCmd;
+    protected LPCValue msgArgs;
+
+    public abstract void Play();
     public abstract void Abort();
     public abstract string GetName();
-    public virtual bool IsEnd() { throw new NotImplementedException(); }
-    public virtual bool IsPlaying() { throw new NotImplementedException(); }
-    public abstract void Play();
-    public void SetMsgInfo(string cmd, LPCValue args) { throw new NotImplementedException(); }
-    public Property source;
-    protected int state;
-    public Property target;
+
+    public virtual bool IsPlaying() { return state == 1; }
+    public virtual bool IsEnd() { return state == 2; }
+
+    // 记下引起这一步的消息
+    public void SetMsgInfo(string cmd, LPCValue args)
+    {
+        msgCmd = cmd;
+        msgArgs = args;
+    }
 }

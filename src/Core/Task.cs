@@ -1,13 +1,10 @@
-using System;
-using System.Collections;
-using System.Collections.Generic;
-using UnityEngine;
-using Logic;
-using Logic.LPC;
-using Object = UnityEngine.Object;
-
 public class Task
 {
-    public Task(Task.TaskFunc func) { throw new NotImplementedException(); }
     public delegate void TaskFunc(object para, object[] list);
+
+    private TaskFunc func;
+
+    public Task(Task.TaskFunc func) { this.func = func; }
+
+    internal void Run(object para, params object[] list) { func(para, list); }
 }

@@ -1,12 +1,7 @@
-using System;
-using System.Collections;
-using System.Collections.Generic;
-using UnityEngine;
-using Logic;
-using Logic.LPC;
-using Object = UnityEngine.Object;
-
+// 协同例程里等待若干毫秒（引擎时钟）
 public class WaitForMSeconds
 {
-    public WaitForMSeconds(float ms) { throw new NotImplementedException(); }
+    public float ms;
+
+    public WaitForMSeconds(float ms) { this.ms = ms; }
 }
