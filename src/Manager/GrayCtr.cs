@@ -6,8 +6,34 @@ using Logic;
 using Logic.LPC;
 using Object = UnityEngine.Object;
 
-public class GrayCtr
+/// <summary>
+/// 按钮灰化：gray 为真时按钮显示为灰色，等待中不再响应
+/// </summary>
+public class GrayCtr : MonoBehaviour
 {
-    public static void StartGray(GameObject go) { throw new NotImplementedException(); }
-    public static void StopGray(GameObject go) { throw new NotImplementedException(); }
+    public bool gray;
+
+    public static void StartGray(GameObject go)
+    {
+        SetGray(go, true);
+    }
+
+    public static void StopGray(GameObject go)
+    {
+        SetGray(go, false);
+    }
+
+    private static void SetGray(GameObject go, bool gray)
+    {
+        if (go == null)
+        {
+            return;
+        }
+        GrayCtr ctr = go.GetComponent<GrayCtr>();
+        if (ctr == null)
+        {
+            ctr = go.AddComponent<GrayCtr>();
+        }
+        ctr.gray = gray;
+    }
 }
