@@ -1,15 +1,11 @@
-using System;
-using System.Collections;
-using System.Collections.Generic;
-using UnityEngine;
-using Logic;
-using Logic.LPC;
-using Object = UnityEngine.Object;
-
 namespace Logic
 {
     public class CombatM
     {
-        public static bool ForbidEffect() { throw new NotImplementedException(); }
+        // 省电模式不放特效
+        public static bool ForbidEffect()
+        {
+            return OptionM.gappMode;
+        }
     }
 }

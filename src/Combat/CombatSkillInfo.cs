@@ -1,12 +1,18 @@
-using System;
-using System.Collections;
-using System.Collections.Generic;
 using UnityEngine;
-using Logic;
-using Logic.LPC;
-using Object = UnityEngine.Object;
 
-public class CombatSkillInfo
+// 技能名提示，actorType决定显示在哪一边
+public class CombatSkillInfo : CombatLabel
 {
-    public static void Play(int effectId, int actorType) { throw new NotImplementedException(); }
+    public int effectId;
+    public int actorType;
+
+    public static void Play(int effectId, int actorType)
+    {
+        CombatSkillInfo info = New<CombatSkillInfo>("CombatSkillInfo");
+        info.effectId = effectId;
+        info.actorType = actorType;
+        info.life = 1.5f;
+        IRow row = EffectM.GetEffect(effectId);
+        info.text = row == null ? string.Empty : row.Query<string>("name");
+    }
 }

@@ -1,12 +1,5 @@
-using System;
-using System.Collections;
-using System.Collections.Generic;
-using UnityEngine;
-using Logic;
-using Logic.LPC;
-using Object = UnityEngine.Object;
-
+// 战斗加速倍数
 public class CombatSpeedup
 {
-    public static float curr;
+    public static float curr = 1f;
 }

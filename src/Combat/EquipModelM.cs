@@ -1,12 +1,13 @@
-using System;
-using System.Collections;
-using System.Collections.Generic;
 using UnityEngine;
-using Logic;
-using Logic.LPC;
-using Object = UnityEngine.Object;
 
+// 模型上的装备：武器是模型的"weapon"子物体，战斗中收起就是拿掉
 public class EquipModelM
 {
-    public static void HideWeapon(GameObject fo) { throw new NotImplementedException(); }
+    public static void HideWeapon(GameObject fo)
+    {
+        GameObject weapon = U3DUtil.FindChild(fo, "weapon");
+        if (weapon != null) {
+            Object.DestroyImmediate(weapon);
+        }
+    }
 }

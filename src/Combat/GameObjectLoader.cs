@@ -1,13 +1,22 @@
-using System;
-using System.Collections;
-using System.Collections.Generic;
 using UnityEngine;
-using Logic;
-using Logic.LPC;
-using Object = UnityEngine.Object;
 
 public class GameObjectLoader
 {
-    public static GameObject Instantiate(GameObject prefab, Transform parent) { throw new NotImplementedException(); }
-    public static GameObject InstantiateLayer(GameObject prefab, Transform parent) { throw new NotImplementedException(); }
+    public static GameObject Instantiate(GameObject prefab, Transform parent)
+    {
+        GameObject go = Object.Instantiate(prefab) as GameObject;
+        go.name = prefab.name;
+        go.transform.parent = parent;
+        return go;
+    }
+
+    // 同时用父物体的层
+    public static GameObject InstantiateLayer(GameObject prefab, Transform parent)
+    {
+        GameObject go = Instantiate(prefab, parent);
+        if (parent != null) {
+            go.layer = parent.gameObject.layer;
+        }
+        return go;
+    }
 }

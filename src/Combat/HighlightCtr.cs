@@ -1,12 +1,25 @@
-using System;
-using System.Collections;
-using System.Collections.Generic;
 using UnityEngine;
-using Logic;
-using Logic.LPC;
-using Object = UnityEngine.Object;
 
+// 受击高亮，亮len秒
 public class HighlightCtr : MonoBehaviour
 {
-    public void StartPlay(float len) { throw new NotImplementedException(); }
+    float end;
+
+    void Awake()
+    {
+        enabled = false;
+    }
+
+    public void StartPlay(float len)
+    {
+        end = Time.time + len;
+        enabled = true;
+    }
+
+    void Update()
+    {
+        if (Time.time >= end) {
+            enabled = false;
+        }
+    }
 }

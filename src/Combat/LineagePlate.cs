@@ -1,13 +1,17 @@
-using System;
-using System.Collections;
-using System.Collections.Generic;
 using UnityEngine;
-using Logic;
-using Logic.LPC;
-using Object = UnityEngine.Object;
 
+// 血统插图板：设了插图后显示time秒
 public class LineagePlate : MonoBehaviour
 {
-    public bool IsPlaying { get; }
-    public void SetTexture(Texture texture) { throw new NotImplementedException(); }
+    public float time = 1.5f;
+    public Texture texture;
+    float end;
+
+    public bool IsPlaying { get { return Time.time < end; } }
+
+    public void SetTexture(Texture texture)
+    {
+        this.texture = texture;
+        end = Time.time + time;
+    }
 }

@@ -1,13 +1,31 @@
-using System;
-using System.Collections;
-using System.Collections.Generic;
 using UnityEngine;
-using Logic;
-using Logic.LPC;
-using Object = UnityEngine.Object;
 
-public class MapBloodAni
+// 战斗者的血条
+public class MapBloodAni : MonoBehaviour
 {
-    public static void PlayCure(string rid, int hp) { throw new NotImplementedException(); }
-    public static void PlayDie(string rid) { throw new NotImplementedException(); }
+    public int hp;
+    public bool dead;
+
+    public static void PlayCure(string rid, int hp)
+    {
+        MapBloodAni bar = Find(rid);
+        if (bar != null) {
+            bar.hp = hp;
+        }
+    }
+
+    public static void PlayDie(string rid)
+    {
+        MapBloodAni bar = Find(rid);
+        if (bar != null) {
+            bar.hp = 0;
+            bar.dead = true;
+        }
+    }
+
+    static MapBloodAni Find(string rid)
+    {
+        FighterController fc = FighterController.Find(rid);
+        return fc == null ? null : fc.GetComponent<MapBloodAni>();
+    }
 }

@@ -1,13 +1,15 @@
-using System;
-using System.Collections;
-using System.Collections.Generic;
 using UnityEngine;
-using Logic;
-using Logic.LPC;
-using Object = UnityEngine.Object;
 
+// 模型和贴图：Models/<模型编号>、Textures/<名字>
 public class ModelPreLoader
 {
-    public static GameObject GetModel(int modelId) { throw new NotImplementedException(); }
-    public static Texture GetTexture(string name) { throw new NotImplementedException(); }
+    public static GameObject GetModel(int modelId)
+    {
+        return Resources.Load("Models/" + modelId) as GameObject;
+    }
+
+    public static Texture GetTexture(string name)
+    {
+        return Resources.Load("Textures/" + name) as Texture;
+    }
 }

@@ -1,13 +1,23 @@
-using System;
 using System.Collections;
-using System.Collections.Generic;
 using UnityEngine;
-using Logic;
-using Logic.LPC;
-using Object = UnityEngine.Object;
 
+// 慢镜头：speed是Time.timeScale
 public class SlowMotionCtr
 {
-    public static void PlayAndDelayDestruct(float speed, float delay) { throw new NotImplementedException(); }
-    public static void SetEnable(bool enable, float speed) { throw new NotImplementedException(); }
+    public static void PlayAndDelayDestruct(float speed, float delay)
+    {
+        Time.timeScale = speed;
+        Coroutine.DispatchService(Stop(delay));
+    }
+
+    public static void SetEnable(bool enable, float speed)
+    {
+        Time.timeScale = enable ? speed : 1f;
+    }
+
+    static IEnumerator Stop(float delay)
+    {
+        yield return new WaitForMSeconds(delay * 1000);
+        Time.timeScale = 1f;
+    }
 }

@@ -1,11 +1,4 @@
-using System;
-using System.Collections;
-using System.Collections.Generic;
-using UnityEngine;
-using Logic;
-using Logic.LPC;
-using Object = UnityEngine.Object;
-
+// 状态特写是否在播
 public class StatusCloseup
 {
     public static bool IsPlaying;

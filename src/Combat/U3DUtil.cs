@@ -1,13 +1,24 @@
-using System;
-using System.Collections;
-using System.Collections.Generic;
 using UnityEngine;
-using Logic;
-using Logic.LPC;
-using Object = UnityEngine.Object;
 
 public class U3DUtil
 {
-    public static GameObject FindChild(GameObject parent, string name) { throw new NotImplementedException(); }
-    public static bool IsAniEnd(GameObject go, string ani, float startTime) { throw new NotImplementedException(); }
+    // 在子孙里按名字找
+    public static GameObject FindChild(GameObject parent, string name)
+    {
+        foreach (Transform t in parent.transform) {
+            if (t.name == name) {
+                return t.gameObject;
+            }
+            GameObject go = FindChild(t.gameObject, name);
+            if (go != null) {
+                return go;
+            }
+        }
+        return null;
+    }
+
+    public static bool IsAniEnd(GameObject go, string ani, float startTime)
+    {
+        return Time.time - startTime >= go.GetComponent<AnimationPlay>().GetAniLen(ani);
+    }
 }

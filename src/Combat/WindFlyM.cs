@@ -1,12 +1,8 @@
-using System;
-using System.Collections;
-using System.Collections.Generic;
-using UnityEngine;
-using Logic;
-using Logic.LPC;
-using Object = UnityEngine.Object;
-
 public class WindFlyM
 {
-    public static bool IsWindFlayAni(string ani) { throw new NotImplementedException(); }
+    public static bool IsWindFlayAni(string ani)
+    {
+        FlyAwayAniInfo info = FlyAwayM.Find(ani);
+        return info != null && info.kind == 2;
+    }
 }

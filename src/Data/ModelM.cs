@@ -1,13 +1,21 @@
-using System;
-using System.Collections;
 using System.Collections.Generic;
-using UnityEngine;
-using Logic;
-using Logic.LPC;
-using Object = UnityEngine.Object;
 
+// 模型表etc/model：id、damage（受创动作）、dodge（闪避动作）、switch_texture（1可换贴图）
 public class ModelM
 {
-    public static IRow GetModelInfo(int modelId) { throw new NotImplementedException(); }
-    public static void Init() { throw new NotImplementedException(); }
+    static Dictionary<int, IRow> models = new Dictionary<int, IRow>();
+
+    public static IRow GetModelInfo(int modelId)
+    {
+        IRow row;
+        return models.TryGetValue(modelId, out row) ? row : null;
+    }
+
+    public static void Init()
+    {
+        models.Clear();
+        foreach (Row row in RowTable.Load("etc/model")) {
+            models[row.Query<int>("id")] = row;
+        }
+    }
 }

@@ -1,11 +1,4 @@
-using System;
-using System.Collections;
-using System.Collections.Generic;
-using UnityEngine;
-using Logic;
-using Logic.LPC;
-using Object = UnityEngine.Object;
-
+// 选项：gappMode省电模式（不换模型、不放特效）
 public class OptionM
 {
     public static bool gappMode;
