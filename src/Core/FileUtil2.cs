@@ -1,5 +1,5 @@
-using System;
 using System.IO;
+using UnityEngine;
 
 public class FileUtil2
 {
@@ -9,9 +9,10 @@ public class FileUtil2
         return File.Exists(path) ? File.ReadAllText(path) : string.Empty;
     }
 
-    // 读Resources下的文本资源"<path>.txt"
+    // 读Resources下的文本资源"<path>.txt"，没有返回空串
     public static string ReadResourceFile(string path)
     {
-        return ReadFile(Path.Combine(AppContext.BaseDirectory, "Assets", "Resources", path + ".txt"));
+        TextAsset ta = Resources.Load(path) as TextAsset;
+        return ta == null ? string.Empty : ta.text;
     }
 }
