@@ -117,6 +117,45 @@ public class BattleTests
     }
 
     [Fact]
+    public void EffectDamagePicksTheRowForTheHpShare()
+    {
+        NewWorld();
+        Property a = Place("a", 1001, 100, 2);
+        DamageAction d = DamageAction.New(V("([\"damage_type\":1,\"points\":([\"hp\":80,]),\"new_value\":([\"hp\":20,]),\"effectID\":1,])"));
+        d.target = a;
+        d.Play();
+        Assert.True(Playing(a, "damage_heavy") && Time.timeScale == 0.5f);
+        Assert.True(PlayerLoop.RunUntil(d.IsEnd, 1000));
+        Assert.Equal(1f, Time.timeScale);
+        d = DamageAction.New(V("([\"damage_type\":1,\"points\":([\"hp\":5,]),\"new_value\":([\"hp\":15,]),\"effectID\":2,])"));
+        d.target = a;
+        d.Play();
+        PlayerLoop.RunFrames(10);
+        Assert.True(Playing(a, "windfly_1") && BattleField.FindFighterGameObject("a").transform.position.y > 1);
+        Assert.True(PlayerLoop.RunUntil(d.IsEnd, 1000));
+        Assert.Equal(0f, BattleField.FindFighterGameObject("a").transform.position.y);
+    }
+
+    [Fact]
+    public void ToBeEndFliesAwayOrSlowsDownWhenAlreadyFlying()
+    {
+        NewWorld();
+        Property a = Place("a", 1002, 100, 2);
+        ActionNode node = new ActionNode() { args = V("([\"to_be_end\":1,])").AsMapping };
+        DamageAction first = DamageAction.New(V("([\"damage_type\":1,\"points\":([\"hp\":60,]),\"new_value\":([\"hp\":40,]),])"));
+        DamageAction second = DamageAction.New(V("([\"damage_type\":1,\"points\":([\"hp\":40,]),\"new_value\":([\"hp\":0,]),])"));
+        first.target = second.target = a;
+        first.actionNodeInfo = second.actionNodeInfo = node;
+        first.Play();
+        Assert.False(FlyAwayCtr.IsEnd(a));
+        second.Play();
+        Assert.Equal(0.05f, Time.timeScale);
+        Assert.True(PlayerLoop.RunUntil(() => first.IsEnd() && second.IsEnd(), 1000));
+        Assert.Equal(1f, Time.timeScale);
+        Assert.Equal(2f, Body(a).position.x);
+    }
+
+    [Fact]
     public void CureShowsMergedPayloadsHpBeforeMp()
     {
         NewWorld();
