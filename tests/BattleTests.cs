@@ -287,6 +287,7 @@ public class BattleTests
     [Fact]
     public void ExecuteIsNamedByItsCommandAndEndsAtOnce()
     {
+        PlayerLoop.Reset();
         ExecuteAction e = ExecuteAction.New("sync", V("([\"x\":1,])"));
         e.Play();
         Assert.Equal("execute_sync", e.GetName());
@@ -324,6 +325,7 @@ public class BattleTests
     [Fact]
     public void MenuOpenedRunsTheHandlersOfTheMessage()
     {
+        PlayerLoop.Reset();
         LPCValue got = null;
         MsgM.RegisterHandler("MSG_MENU_OPENED", (cmd, args) => got = args);
         LPCValue menu = V("([\"menu\":\"bag\",])");
@@ -362,7 +364,7 @@ public class BattleTests
             foreach (Transform t in fighter) {
                 if (t.gameObject != BattleField.FindFighterGameObject("a") && t.GetComponent<AnimationPlay>() != null) {
                     ghost = t.localScale.x;
-                    Assert.Equal(0.6f, t.GetComponent<AnimationPlay>().alpha);
+                    Assert.True(t.GetComponent<AnimationPlay>().alpha == 0.6f && t.position.x == 2f);
                 }
             }
             GameObject p = GameObject.Find("LineagePlate");

@@ -13,7 +13,6 @@ public class CombatUtil
             Object.DestroyImmediate(fc.modelObject);
         }
         fc.modelObject = GameObjectLoader.InstantiateLayer(prefab, fc.transform);
-        fc.modelObject.transform.position = fc.transform.position;
         fc.model = modelId;
         fc.texture = null;
         fc.textureReplaced = false;

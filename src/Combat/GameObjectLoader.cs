@@ -1,5 +1,6 @@
 using UnityEngine;
 
+// 实例化并挂到parent下，保持预制件自己的局部位置
 public class GameObjectLoader
 {
     public static GameObject Instantiate(GameObject prefab, Transform parent)
@@ -7,6 +8,7 @@ public class GameObjectLoader
         GameObject go = Object.Instantiate(prefab) as GameObject;
         go.name = prefab.name;
         go.transform.parent = parent;
+        go.transform.localPosition = prefab.transform.localPosition;
         return go;
     }
 
