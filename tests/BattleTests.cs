@@ -19,9 +19,9 @@ public class BattleTests
         StatusCloseup.IsPlaying = false;
     }
 
-    static Property Place(string rid, int model, int hp, float x)
+    static Property Place(string rid, int model, int hp, float x, string more = "")
     {
-        Property ob = new Property(LPCValue.Parse("([\"rid\":\"" + rid + "\",\"model\":" + model + ",\"hp\":" + hp + ",\"max_hp\":100,\"actor_type\":1,])").AsMapping);
+        Property ob = new Property(LPCValue.Parse("([\"rid\":\"" + rid + "\",\"model\":" + model + ",\"hp\":" + hp + ",\"max_hp\":100,\"actor_type\":1," + more + "])").AsMapping);
         BattleField.AddFighter(ob, new Vector3(x, 0, 0));
         return ob;
     }
@@ -229,7 +229,7 @@ public class BattleTests
     }
 
     [Fact]
-    public void DeadFighterNeitherDodgesNorTakesHits()
+    public void DeadFighterNeitherDodgesNorTakesHitsAndFrozenOneDoesNotMove()
     {
         NewWorld();
         Property b = Place("b", 1002, 0, -2);
@@ -245,6 +245,12 @@ public class BattleTests
         hit.target = b;
         Run(hit);
         Assert.False(FighterController.FindController(b).GetComponent<HighlightCtr>().enabled);
+        Property c = Place("c", 1001, 50, 2, "\"status\":([\"freeze\":1,]),");
+        hit = DamageAction.New(V("([\"damage_type\":1,\"points\":([\"hp\":5,]),\"new_value\":([\"hp\":45,]),])"));
+        hit.target = c;
+        hit.Play();
+        Assert.True(hit.IsEnd() && !Playing(c, "damage"));
+        Assert.Equal(2, Shown<BloodController>().Count);
     }
 
     [Fact]
