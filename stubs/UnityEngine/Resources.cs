@@ -9,7 +9,8 @@
 // Prefab format, one line each; blank lines and lines starting with # are skipped:
 //   TypeName field=value field=value ...   adds a component (looked up in all loaded assemblies, then in
 //                                          UnityEngine) to the current object and sets public fields or
-//                                          properties; "Transform ..." sets the object's own Transform.
+//                                          properties; "Transform ..." sets the object's own Transform
+//                                          ("Transform name=X position=1,2,3" also renames the object).
 //   child <name>                           starts a child object; the lines below it that are indented
 //                                          deeper than the "child" line belong to the child.
 // The root object is named after the file. A value is one word, or "double quoted" to hold spaces.
