@@ -39,7 +39,7 @@ namespace UnityEngine
         {
             GameObject go = new GameObject(src.name, false);
             go.layer = src.layer;
-            go.transform.localPosition = src.transform.localPosition;
+            go.transform.localPosition = parent == null ? src.transform.position : src.transform.localPosition;
             go.transform.localScale = src.transform.localScale;
             go.transform.SetParent(parent);
             foreach (Component c in src.components)
