@@ -33,6 +33,7 @@ public class LoginTests
         Server server = Server.Start(AppContext.BaseDirectory);
         new GameObject("GameInitCtr").AddComponent<GameInitCtr>();
         Assert.True(Wait(() => GameInitCtr.init && Sdk3rd.instance != null));
+        PlayerLoop.RunFrame();
         return server;
     }
 
@@ -157,7 +158,7 @@ public class LoginTests
 
             // 令牌不对
             App.ver = "1.0.0";
-            UnityEngine.Object.Destroy(GameObject.Find("Alart"));
+            UnityEngine.Object.DestroyImmediate(GameObject.Find("Alart"));
             AndroidActivity.token = "wrong";
             Sdk3rd.instance.Connect(null);
             Assert.True(Wait(() => AlartText() != null));
@@ -292,7 +293,9 @@ public class LoginTests
             Assert.True(Wait(() => loginOK > 0));
             ME.eventLoginOK -= OnLoginOK;
 
+            // 服务器只在 extra 带着本人的 uid、新的签名时间和 FB 的令牌时放行
             Assert.True(fb.IsLogin());
+            Assert.Contains("OnStart TD_LOCAL_FB facebook", TalkingDataGA.calls);
             Assert.Equal("fb", Sdk3rd.GetLoginPlatform());
             Assert.Equal(L.CmdLoginAAA_1, AlartText());
             Assert.Equal("1000001", Communicate.AccountInfo.Query("account", string.Empty));

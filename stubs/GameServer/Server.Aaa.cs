@@ -1,6 +1,7 @@
 // Part of the game-server stand-in: the AAA login over TCP on 127.0.0.1:aaa_port, in the game's own
 // wire format (PktAnalyser frames, message names of etc/game/send). It checks the client version
-// against serverlist.txt and the account and token against accounts.txt.
+// against serverlist.txt, the account and token against accounts.txt, and for a Facebook login the
+// uid and the fresh sign time that /fbsign gave.
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -97,6 +98,8 @@ public partial class Server
             reason = "帐号不存在：" + account;
         else if (row[2] != token)
             reason = "帐号验证失败：" + account;
+        else if (platform == "fb" && !FbSigned(account, extra))
+            reason = "登录签名已失效：" + account;
         if (reason != null)
         {
             s.Send(PktAnalyser.Pack("MSG_LOGIN_AAA_FAIL", LPCValueFactory.Create(reason)));
@@ -105,6 +108,14 @@ public partial class Server
         s.Send(PktAnalyser.Pack("MSG_LOGIN_AAA_OK", LPCValueFactory.Create(account),
             LPCValueFactory.Create(int.Parse(row[3])), LPCValue.Parse(row[4])));
         return true;
+    }
+
+    // Facebook 登录带着 /fbsign 给的时间，须是本人的、10 分钟内的
+    static bool FbSigned(string account, LPCMapping extra)
+    {
+        long time;
+        return extra["uid"] != null && extra["uid"].AsString == account && extra["time"] != null
+            && long.TryParse(extra["time"].AsString, out time) && Math.Abs(DateTimeOffset.UtcNow.ToUnixTimeSeconds() - time) < 600;
     }
 
     string[] FindAccount(string platform, string account)
