@@ -1,13 +1,30 @@
 using System;
-using System.Collections;
 using System.Collections.Generic;
-using UnityEngine;
 using Logic;
 using Logic.LPC;
-using Object = UnityEngine.Object;
 
+// 铁匠界面的颜色码（etc/blacksmith_color）：镶嵌宝石颜色和合成属性颜色
 public class BlackSmithUIM
 {
-    public static string GetEnchaseColor(int id) { throw new NotImplementedException(); }
-    public static string GetPropertyColor(int id) { throw new NotImplementedException(); }
+	private static Dictionary<int, Row> colors = new Dictionary<int, Row>();
+
+	static BlackSmithUIM() {
+		foreach (Row r in RowTable.Load("etc/blacksmith_color")) {
+			colors[r.Query<int>("id")] = r;
+		}
+	}
+
+	public static string GetEnchaseColor(int id) {
+		return GetColor(id, "enchase");
+	}
+
+	public static string GetPropertyColor(int id) {
+		return GetColor(id, "prop");
+	}
+
+	// 没有配置的显示白色
+	private static string GetColor(int id, string field) {
+		Row r;
+		return colors.TryGetValue(id, out r) ? r.Query<string>(field) : "[ffffff]";
+	}
 }

@@ -1,12 +1,20 @@
 using System;
-using System.Collections;
 using System.Collections.Generic;
-using UnityEngine;
 using Logic;
 using Logic.LPC;
-using Object = UnityEngine.Object;
 
+// 神迹配置（etc/miracle）
 public class MiracleM
 {
-    public static int GetRarity(int miracleId) { throw new NotImplementedException(); }
+	private static Dictionary<int, int> rarity = new Dictionary<int, int>();
+
+	static MiracleM() {
+		foreach (Row r in RowTable.Load("etc/miracle")) {
+			rarity[r.Query<int>("id")] = r.Query<int>("rarity");
+		}
+	}
+
+	public static int GetRarity(int miracleId) {
+		return rarity[miracleId];
+	}
 }

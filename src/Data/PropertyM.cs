@@ -1,12 +1,21 @@
 using System;
-using System.Collections;
 using System.Collections.Generic;
-using UnityEngine;
 using Logic;
 using Logic.LPC;
-using Object = UnityEngine.Object;
 
+// 物品基础配置（etc/property），按class_id查询
 public class PropertyM
 {
-    public static LPCValue BasicQuery(int classId, string path) { throw new NotImplementedException(); }
+	private static Dictionary<int, Row> basics = new Dictionary<int, Row>();
+
+	static PropertyM() {
+		foreach (Row r in RowTable.Load("etc/property")) {
+			basics[r.Query<int>("class_id")] = r;
+		}
+	}
+
+	public static LPCValue BasicQuery(int classId, string path) {
+		Row r;
+		return basics.TryGetValue(classId, out r) ? r.Query(path) : null;
+	}
 }

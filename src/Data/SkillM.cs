@@ -1,12 +1,21 @@
 using System;
-using System.Collections;
 using System.Collections.Generic;
-using UnityEngine;
 using Logic;
 using Logic.LPC;
-using Object = UnityEngine.Object;
 
+// 技能配置（etc/skill）
 public class SkillM
 {
-    public static IRow GetSkillInfo(int skillId) { throw new NotImplementedException(); }
+	private static Dictionary<int, Row> skills = new Dictionary<int, Row>();
+
+	static SkillM() {
+		foreach (Row r in RowTable.Load("etc/skill")) {
+			skills[r.Query<int>("skill_id")] = r;
+		}
+	}
+
+	public static IRow GetSkillInfo(int skillId) {
+		Row r;
+		return skills.TryGetValue(skillId, out r) ? r : null;
+	}
 }

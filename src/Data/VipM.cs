@@ -1,12 +1,21 @@
 using System;
-using System.Collections;
 using System.Collections.Generic;
-using UnityEngine;
 using Logic;
 using Logic.LPC;
-using Object = UnityEngine.Object;
 
+// VIP等级（etc/vip）：累计充值vip_exp达到need的最高等级
 public class VipM
 {
-    public static int GetUserVipLevel() { throw new NotImplementedException(); }
+	private static List<Row> levels = RowTable.Load("etc/vip");
+
+	public static int GetUserVipLevel() {
+		int exp = ME.user.Query<int>("vip_exp");
+		int lv = 0;
+		foreach (Row r in levels) {
+			if (exp >= r.Query<int>("need") && r.Query<int>("level") > lv) {
+				lv = r.Query<int>("level");
+			}
+		}
+		return lv;
+	}
 }
