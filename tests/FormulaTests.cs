@@ -37,7 +37,9 @@ public class FormulaTests
         Assert.Equal(20, Int("CALC_PET_FRIENDLY_VALUE_ACT", 4));
         // etc/pet_gift_cost: 次数超出表的按最后一行
         Assert.Equal(new[] { 10000, 20000, 40000, 80000, 80000 }, new[] { 0, 1, 2, 3, 9 }.Select(t => Int("CALC_PET_GIFTS_COST", t)));
-        Assert.Equal("([\"type\":\"money\",\"num\":80000,])", ScriptM.Formula<LPCValue>("CALC_PET_GIFTS_COST_ACT", new object[] { 0 }).ToString());
+        LPCMapping act = ScriptM.Formula<LPCValue>("CALC_PET_GIFTS_COST_ACT", new object[] { 0 }).AsMapping;
+        Assert.Equal("money", act["type"].AsString);
+        Assert.Equal(80000, act["num"].AsInt);
         Assert.Equal(180000, ScriptM.Formula<LPCValue>("CALC_PET_GIFTS_COST_ACT", new object[] { 5 }).AsMapping["num"].AsInt);
     }
 
