@@ -30,7 +30,6 @@ public class BattleField
         GameObject go = new GameObject("fighter_" + ob.GetRid());
         go.transform.position = pos;
         FighterController fc = go.AddComponent<FighterController>();
-        fc.ob = ob;
         go.AddComponent<DodgeCtr>();
         go.AddComponent<HighlightCtr>();
         go.AddComponent<MapBloodAni>().hp = ob.QueryAttrib("hp");

@@ -3,7 +3,6 @@ using UnityEngine;
 // 战斗者的控制器：记着对象、当前模型编号和模型物体
 public class FighterController : MonoBehaviour
 {
-    public Property ob;
     public int model;
     public GameObject modelObject;
     public Texture texture;
