@@ -38,7 +38,8 @@ namespace UnityEngine
         static GameObject Clone(GameObject src, Transform parent)
         {
             GameObject go = new GameObject(src.name, false);
-            go.transform.localPosition = src.transform.localPosition;
+            go.layer = src.layer;
+            go.transform.localPosition = parent == null ? src.transform.position : src.transform.localPosition;
             go.transform.localScale = src.transform.localScale;
             go.transform.SetParent(parent);
             foreach (Component c in src.components)
