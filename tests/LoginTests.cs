@@ -73,8 +73,6 @@ public class LoginTests
         Server server = Boot();
         try
         {
-            Assert.Contains("Wellevel.afInit", AndroidJavaObject.calls);
-            Assert.Contains("Wellevel.afSendTracking", AndroidJavaObject.calls);
             GameObject button = new GameObject("login");
             LoginGoogle(button);
 
@@ -260,10 +258,55 @@ public class LoginTests
     }
 
     [Fact]
-    public void DetailIdTakesTheFormTheConfigNames()
+    public void NoSignInWithinTwoMinutesEndsInTheFailureMessage()
+    {
+        Server server = Boot();
+        try
+        {
+            AndroidActivity.token = string.Empty;
+            GameObject button = new GameObject("login");
+            Sdk3rd.instance.Connect(button);
+            PlayerLoop.RunFrames(119 * 50);
+            Assert.DoesNotContain("登录进度：登录evil_en_google帐号失败", Debug.logs);
+            PlayerLoop.RunFrames(2 * 50);
+            Assert.Contains("登录进度：登录evil_en_google帐号失败", Debug.logs);
+            Assert.False(Communicate.IsConnected());
+            Assert.False(button.GetComponent<GrayCtr>().gray);
+        }
+        finally
+        {
+            server.Stop();
+        }
+    }
+
+    [Fact]
+    public void SchedulerReachesTheTrackingSdks()
+    {
+        Server server = Boot();
+        server.Stop();
+        Assert.Contains("Wellevel.afInit", AndroidJavaObject.calls);
+        Assert.Contains("Wellevel.afSendTracking", AndroidJavaObject.calls);
+        PlayerLoop.Focus(false);
+        PlayerLoop.Focus(true);
+        UnityEngine.Object.DestroyImmediate(Sdk3rd.instance.GetComponent<Scheduler>());
+        Assert.Equal(new[] { "Init", "Start", "Stop", "Start", "Destroy" }, Chartboost.calls);
+    }
+
+    [Fact]
+    public void Sdk3rdStaticsAndSettingsFromConfig3rd()
     {
         PlayerLoop.Reset();
-        SdkBase sdk = new GameObject("Sdk3rd").AddComponent<Sdk3rd>().GetComponent<QC_GOOGLEPLAY>();
+        new GameObject("Sdk3rd").AddComponent<Sdk3rd>();
+        SdkBase sdk = Sdk3rd.instance;
+        Sdk3rd.RecordLoginPlatform("fb");
+        Assert.True(Sdk3rd.CheckLoginPlatform("FB"));
+        Assert.False(Sdk3rd.CheckLoginPlatform("evil_en_google"));
+        Sdk3rd.OnEvent("level", "5");
+        Assert.Contains("AndroidActivity.OnEvent level,5", AndroidJavaObject.calls);
+        sdk.OpenForum();
+        Assert.Contains("OpenURL http://127.0.0.1:18080/forum", Application.calls);
+        Assert.False(sdk.GetComponent<FaceBookSupport>().HasForum());
+
         ME.serverID = 3;
         Communicate.AccountInfo.Set("account", "10001");
         try
