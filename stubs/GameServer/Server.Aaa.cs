@@ -87,16 +87,15 @@ public partial class Server
     bool Login(Socket s, LPCMapping args)
     {
         LPCMapping extra = args["extra"] == null ? null : args["extra"].AsMapping;
-        string platform = extra == null || extra["3rdplatform"] == null ? string.Empty : extra["3rdplatform"].AsString;
-        string token = extra == null || extra["token"] == null ? string.Empty : extra["token"].AsString;
-        string account = args["account"].AsString;
+        string platform = Str(extra, "3rdplatform");
+        string account = Str(args, "account");
         string[] row = FindAccount(platform, account);
         string reason = null;
-        if (args["version"].AsString.CompareTo(ServerVersion()) < 0)
+        if (Str(args, "version").CompareTo(ServerVersion()) < 0)
             reason = "客户端版本过低，请更新到 " + ServerVersion();
         else if (row == null)
             reason = "帐号不存在：" + account;
-        else if (row[2] != token)
+        else if (row[2] != Str(extra, "token"))
             reason = "帐号验证失败：" + account;
         else if (platform == "fb" && !FbSigned(account, extra))
             reason = "登录签名已失效：" + account;
@@ -110,12 +109,18 @@ public partial class Server
         return true;
     }
 
+    static string Str(LPCMapping m, string key)
+    {
+        LPCValue v = m == null ? null : m[key];
+        return v == null || v.AsString == null ? string.Empty : v.AsString;
+    }
+
     // Facebook 登录带着 /fbsign 给的时间，须是本人的、10 分钟内的
     static bool FbSigned(string account, LPCMapping extra)
     {
         long time;
-        return extra["uid"] != null && extra["uid"].AsString == account && extra["time"] != null
-            && long.TryParse(extra["time"].AsString, out time) && Math.Abs(DateTimeOffset.UtcNow.ToUnixTimeSeconds() - time) < 600;
+        return Str(extra, "uid") == account && long.TryParse(Str(extra, "time"), out time)
+            && Math.Abs(DateTimeOffset.UtcNow.ToUnixTimeSeconds() - time) < 600;
     }
 
     string[] FindAccount(string platform, string account)
