@@ -31,9 +31,17 @@ public class LoginTests
         GameInitCtr.init = false;
         Sdk3rd.RecordLoginPlatform(string.Empty);
         Server server = Server.Start(AppContext.BaseDirectory);
-        new GameObject("GameInitCtr").AddComponent<GameInitCtr>();
-        Assert.True(Wait(() => GameInitCtr.init && Sdk3rd.instance != null));
-        PlayerLoop.RunFrame();
+        try
+        {
+            new GameObject("GameInitCtr").AddComponent<GameInitCtr>();
+            Assert.True(Wait(() => GameInitCtr.init && Sdk3rd.instance != null));
+            PlayerLoop.RunFrame();
+        }
+        catch
+        {
+            server.Stop();
+            throw;
+        }
         return server;
     }
 
