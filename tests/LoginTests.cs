@@ -296,7 +296,7 @@ public class LoginTests
         Assert.Contains("Wellevel.afSendTracking", AndroidJavaObject.calls);
         PlayerLoop.Focus(false);
         PlayerLoop.Focus(true);
-        UnityEngine.Object.DestroyImmediate(Sdk3rd.instance.GetComponent<Scheduler>());
+        UnityEngine.Object.DestroyImmediate(GameObject.Find("Scheduler"));
         Assert.Equal(new[] { "Init", "Start", "Stop", "Start", "Destroy" }, Chartboost.calls);
     }
 
