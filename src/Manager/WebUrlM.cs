@@ -1,12 +1,10 @@
 using System;
-using System.Collections;
-using System.Collections.Generic;
-using UnityEngine;
-using Logic;
-using Logic.LPC;
-using Object = UnityEngine.Object;
 
+/// <summary>
+/// 网页版（QQ）的地址参数
+/// </summary>
 public class WebUrlM
 {
+    // 页面所在的平台，决定进入哪个论坛
     public static string platform2;
 }
