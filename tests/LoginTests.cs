@@ -31,9 +31,17 @@ public class LoginTests
         GameInitCtr.init = false;
         Sdk3rd.RecordLoginPlatform(string.Empty);
         Server server = Server.Start(AppContext.BaseDirectory);
-        new GameObject("GameInitCtr").AddComponent<GameInitCtr>();
-        Assert.True(Wait(() => GameInitCtr.init && Sdk3rd.instance != null));
-        PlayerLoop.RunFrame();
+        try
+        {
+            new GameObject("GameInitCtr").AddComponent<GameInitCtr>();
+            Assert.True(Wait(() => GameInitCtr.init && Sdk3rd.instance != null));
+            PlayerLoop.RunFrame();
+        }
+        catch
+        {
+            server.Stop();
+            throw;
+        }
         return server;
     }
 
@@ -288,7 +296,7 @@ public class LoginTests
         Assert.Contains("Wellevel.afSendTracking", AndroidJavaObject.calls);
         PlayerLoop.Focus(false);
         PlayerLoop.Focus(true);
-        UnityEngine.Object.DestroyImmediate(Sdk3rd.instance.GetComponent<Scheduler>());
+        UnityEngine.Object.DestroyImmediate(GameObject.Find("Scheduler"));
         Assert.Equal(new[] { "Init", "Start", "Stop", "Start", "Destroy" }, Chartboost.calls);
     }
 
