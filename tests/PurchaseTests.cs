@@ -17,9 +17,8 @@ public class PurchaseTests
         Server server = Server.Start(AppContext.BaseDirectory);
         try
         {
-            new GameObject("Scheduler").AddComponent<Scheduler>();
-            new GameObject("Sdk3rd").AddComponent<Sdk3rd>();
-            Assert.True(PlayerLoop.RunUntil(() => Logged("queryInventorySucceededEvent"), 2000));
+            new GameObject("GameInitCtr").AddComponent<GameInitCtr>();
+            Assert.True(PlayerLoop.RunUntil(() => GameInitCtr.init && Logged("queryInventorySucceededEvent"), 2000));
         }
         catch
         {
