@@ -53,12 +53,11 @@ public class PurchaseTests
     }
 
     // 玩家付了款（只有测试能做到），等通知的回复
-    static Purchase Pay(string sku, string payload)
+    static void Pay(string sku, string payload)
     {
-        Purchase p = OpenIAB.SucceedPurchaseForTest(sku, payload);
+        OpenIAB.SucceedPurchaseForTest(sku, payload);
         Assert.True(PlayerLoop.RunUntil(() => Logged("通知充值结果") || Logged("通知充值出错了"), 50));
         PlayerLoop.RunFrames(2);
-        return p;
     }
 
     [Fact]
@@ -87,7 +86,7 @@ public class PurchaseTests
         try
         {
             string payload = Sdk3rd.instance.detailId;
-            Purchase p = OpenIAB.SucceedPurchaseForTest("sku1", payload);
+            OpenIAB.SucceedPurchaseForTest("sku1", payload);
             // 付款成功时库存也查到它：同一订单送到服务器两次
             OpenIAB.queryInventory();
             Assert.True(PlayerLoop.RunUntil(() => Count("通知充值结果") == 2, 50));
