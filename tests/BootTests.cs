@@ -130,7 +130,7 @@ public class BootTests
         dialog.OnOk();
         Assert.True(PlayerLoop.RunUntilQuit(false, 1));
         Assert.Null(GameObject.Find("BoolDialog"));
-        Assert.Equal(new List<string> { "OnEnd", "OnEnd" }, TalkingDataGA.calls.GetRange(3, 2));
+        Assert.Equal(new List<string> { "OnEnd", "OnEnd", "OnEnd" }, TalkingDataGA.calls.GetRange(3, TalkingDataGA.calls.Count - 3));
     }
 
     [Fact]
