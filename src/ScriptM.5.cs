@@ -1,6 +1,5 @@
 using System;
 using System.Reflection;
-using Logic.LPC;
 
 public partial class ScriptM
 {

@@ -1,5 +1,3 @@
-using UnityEngine;
-
 // 技能名提示，actorType决定显示在哪一边
 public class CombatSkillInfo : CombatLabel
 {

@@ -1,7 +1,4 @@
-using System;
 using System.Collections.Generic;
-using Logic;
-using Logic.LPC;
 
 // 属性管理：四维和攻击等属性 = 自身属性 + 由其它属性换算来的部分（etc/attrib）
 public class AttribM

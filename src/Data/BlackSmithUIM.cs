@@ -1,7 +1,4 @@
-using System;
 using System.Collections.Generic;
-using Logic;
-using Logic.LPC;
 
 // 铁匠界面的颜色码（etc/blacksmith_color）：镶嵌宝石颜色和合成属性颜色
 public class BlackSmithUIM

@@ -1,7 +1,4 @@
-using System;
 using System.Collections.Generic;
-using Logic;
-using Logic.LPC;
 
 // 消耗配置：宠物祭拜的银币消耗（etc/pet_gift_cost，按times升序），取times不超过本次的最后一行
 public class COST

@@ -1,7 +1,4 @@
-using System;
 using System.Collections.Generic;
-using Logic;
-using Logic.LPC;
 
 // 装备位置（etc/equip_pos）：use为book/gem的是宝典、宝石位置，pet为1的是宠物可装备的位置
 public class EquipM

@@ -1,7 +1,4 @@
-using System;
 using System.Collections.Generic;
-using Logic;
-using Logic.LPC;
 
 // 神迹配置（etc/miracle）
 public class MiracleM

@@ -1,6 +1,4 @@
-using System;
 using System.Collections.Generic;
-using Logic;
 using Logic.LPC;
 
 // 物品基础配置（etc/property），按class_id查询

@@ -1,7 +1,5 @@
-using System;
 using System.Collections.Generic;
 using Logic;
-using Logic.LPC;
 
 // VIP等级（etc/vip）：累计充值vip_exp达到need的最高等级
 public class VipM

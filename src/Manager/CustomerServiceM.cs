@@ -1,11 +1,3 @@
-using System;
-using System.Collections;
-using System.Collections.Generic;
-using UnityEngine;
-using Logic;
-using Logic.LPC;
-using Object = UnityEngine.Object;
-
 /// <summary>
 /// 客服；platform3rd 为玩家登录所用的第三方平台
 /// </summary>

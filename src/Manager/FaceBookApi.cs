@@ -1,10 +1,5 @@
-using System;
-using System.Collections;
 using System.Collections.Generic;
 using UnityEngine;
-using Logic;
-using Logic.LPC;
-using Object = UnityEngine.Object;
 
 /// <summary>
 /// Facebook 接口：登录成功后 userInfo 填入用户的资料（含 "id"）

@@ -1,10 +1,4 @@
-using System;
-using System.Collections;
-using System.Collections.Generic;
 using UnityEngine;
-using Logic;
-using Logic.LPC;
-using Object = UnityEngine.Object;
 
 /// <summary>
 /// 按钮灰化：gray 为真时按钮显示为灰色，等待中不再响应

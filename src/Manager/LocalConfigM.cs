@@ -1,10 +1,4 @@
-using System;
-using System.Collections;
 using System.Collections.Generic;
-using UnityEngine;
-using Logic;
-using Logic.LPC;
-using Object = UnityEngine.Object;
 
 /// <summary>
 /// 本地配置，来自 etc/localconfig：每行 key=value，#开头为注释

@@ -1,5 +1,3 @@
-using System;
-
 /// <summary>
 /// 网页版（QQ）的地址参数
 /// </summary>

@@ -1,11 +1,8 @@
 using System;
-using System.Collections;
 using System.Collections.Generic;
 using System.Net.Sockets;
 using UnityEngine;
-using Logic;
 using Logic.LPC;
-using Object = UnityEngine.Object;
 
 namespace Logic
 {

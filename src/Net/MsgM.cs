@@ -1,10 +1,6 @@
 using System;
-using System.Collections;
 using System.Collections.Generic;
-using UnityEngine;
-using Logic;
 using Logic.LPC;
-using Object = UnityEngine.Object;
 
 /// <summary>
 /// 消息管理器：消息名与消息号的对照（etc/game/send），消息处理函数的登记与执行
