@@ -223,4 +223,26 @@ public class PurchaseTests
             "ExternalEval window.open('http://bbs.open.qq.com/forum.php?mod=forumdisplay&action=list&fid=2300')",
         }, Application.calls);
     }
+    [Fact]
+    public void CheckLoginAsksTheAaaServer()
+    {
+        Server server = Boot();
+        System.IO.TextWriter stdout = Console.Out;
+        System.IO.StringWriter seen = new System.IO.StringWriter();
+        try
+        {
+            Sdk3rd.instance.Connect(null);
+            Assert.True(PlayerLoop.RunUntil(() => ME.isInGame, 500));
+            Console.SetOut(System.IO.TextWriter.Synchronized(seen));
+            GameObject qq = new GameObject("QQ");
+            qq.AddComponent<SDKQQ>();
+            qq.SendMessage("CheckLogin");
+            Assert.True(PlayerLoop.RunUntil(() => System.Threading.SpinWait.SpinUntil(() => seen.ToString().Contains("aaa <- CMD_QQ_IS_LOGIN"), 50), 100));
+        }
+        finally
+        {
+            Console.SetOut(stdout);
+            server.Stop();
+        }
+    }
 }
