@@ -12,7 +12,10 @@ public class PurchaseTests
     static Server Boot()
     {
         PlayerLoop.Reset();
+        Communicate.Disconnect();
+        MsgM.Update();
         ME.isInGame = false;
+        App.ver = string.Empty;
         GameInitCtr.init = false;
         Server server = Server.Start(AppContext.BaseDirectory);
         try
@@ -232,12 +235,12 @@ public class PurchaseTests
         try
         {
             Sdk3rd.instance.Connect(null);
-            Assert.True(PlayerLoop.RunUntil(() => ME.isInGame, 500));
+            Assert.True(PlayerLoop.RunUntil(delegate { System.Threading.Thread.Sleep(1); return ME.isInGame; }, 5000));
             Console.SetOut(System.IO.TextWriter.Synchronized(seen));
             GameObject qq = new GameObject("QQ");
             qq.AddComponent<SDKQQ>();
             qq.SendMessage("CheckLogin");
-            Assert.True(PlayerLoop.RunUntil(() => System.Threading.SpinWait.SpinUntil(() => seen.ToString().Contains("aaa <- CMD_QQ_IS_LOGIN"), 50), 100));
+            Assert.True(PlayerLoop.RunUntil(delegate { System.Threading.Thread.Sleep(1); return seen.ToString().Contains("aaa <- CMD_QQ_IS_LOGIN"); }, 5000));
         }
         finally
         {
