@@ -40,6 +40,14 @@ public class RowTable
         return rows;
     }
 
+    // 按key列（整数）索引的表
+    public static Dictionary<int, Row> LoadById(string resourcePath, string key)
+    {
+        Dictionary<int, Row> rows = new Dictionary<int, Row>();
+        foreach (Row r in Load(resourcePath)) rows[r.Query<int>(key)] = r;
+        return rows;
+    }
+
     // 以(或"开头、或是数字的格子按LPC文本读，其他当普通字符串
     private static LPCValue ParseCell(string cell)
     {

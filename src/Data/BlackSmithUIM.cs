@@ -3,13 +3,7 @@ using System.Collections.Generic;
 // 铁匠界面的颜色码（etc/blacksmith_color）：镶嵌宝石颜色和合成属性颜色
 public class BlackSmithUIM
 {
-	private static Dictionary<int, Row> colors = new Dictionary<int, Row>();
-
-	static BlackSmithUIM() {
-		foreach (Row r in RowTable.Load("etc/blacksmith_color")) {
-			colors[r.Query<int>("id")] = r;
-		}
-	}
+	private static Dictionary<int, Row> colors = RowTable.LoadById("etc/blacksmith_color", "id");
 
 	public static string GetEnchaseColor(int id) {
 		return GetColor(id, "enchase");

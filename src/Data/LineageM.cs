@@ -8,13 +8,7 @@ public class LineageM
 	// 存储的品系等级从START_LEVEL开始
 	public const int START_LEVEL = 1;
 
-	private static Dictionary<int, Row> lineages = new Dictionary<int, Row>();
-
-	static LineageM() {
-		foreach (Row r in RowTable.Load("etc/lineage")) {
-			lineages[r.Query<int>("id")] = r;
-		}
-	}
+	private static Dictionary<int, Row> lineages = RowTable.LoadById("etc/lineage", "id");
 
 	public static LPCValue GetLineage(string rid) {
 		return ME.user.Query("lineage/" + rid);

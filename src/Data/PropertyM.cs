@@ -4,13 +4,7 @@ using Logic.LPC;
 // 物品基础配置（etc/property），按class_id查询
 public class PropertyM
 {
-	private static Dictionary<int, Row> basics = new Dictionary<int, Row>();
-
-	static PropertyM() {
-		foreach (Row r in RowTable.Load("etc/property")) {
-			basics[r.Query<int>("class_id")] = r;
-		}
-	}
+	private static Dictionary<int, Row> basics = RowTable.LoadById("etc/property", "class_id");
 
 	public static LPCValue BasicQuery(int classId, string path) {
 		Row r;

@@ -11,15 +11,7 @@ public class LocalConfigM
     {
         if (config == null)
         {
-            config = new Dictionary<string, string>();
-            foreach (string line in GameUtil.Explode(FileUtil2.ReadResourceFile("etc/localconfig"), "\n"))
-            {
-                int n = line.IndexOf('=');
-                if (n > 0 && !line.StartsWith("#"))
-                {
-                    config[line.Substring(0, n).Trim()] = line.Substring(n + 1).Trim();
-                }
-            }
+            config = IniFile.ReadWholeIni(FileUtil2.ReadResourceFile("etc/localconfig"))[string.Empty];
         }
         string val;
         return config.TryGetValue(key, out val) ? val : string.Empty;

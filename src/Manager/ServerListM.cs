@@ -1,3 +1,5 @@
+using System.Collections.Generic;
+
 /// <summary>
 /// 服务器列表：每行 key=value，# 开头的行是注释
 /// ver=最新的客户端版本，force_update=1 时旧版本必须更新，aaa=登录服务器的 ip:port
@@ -10,27 +12,19 @@ public class ServerListM
 
     public static void Set(string text)
     {
-        foreach (string line in text.Split('\n'))
+        Dictionary<string, string> list = IniFile.ReadWholeIni(text)[string.Empty];
+        string val;
+        if (list.TryGetValue("ver", out val))
         {
-            int n = line.IndexOf('=');
-            if (n < 0 || line.StartsWith("#"))
-            {
-                continue;
-            }
-            string key = line.Substring(0, n).Trim();
-            string val = line.Substring(n + 1).Trim();
-            if (key == "ver")
-            {
-                Ver = val;
-            }
-            else if (key == "force_update")
-            {
-                ForceUpdate = val == "1";
-            }
-            else if (key == "aaa")
-            {
-                AAA = val;
-            }
+            Ver = val;
+        }
+        if (list.TryGetValue("force_update", out val))
+        {
+            ForceUpdate = val == "1";
+        }
+        if (list.TryGetValue("aaa", out val))
+        {
+            AAA = val;
         }
     }
 }

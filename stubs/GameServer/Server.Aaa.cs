@@ -136,11 +136,7 @@ public partial class Server
 
     string ServerVersion()
     {
-        foreach (string line in File.ReadAllLines(Path.Combine(dir, "serverlist.txt")))
-        {
-            if (line.StartsWith("ver="))
-                return line.Substring(4).Trim();
-        }
-        return string.Empty;
+        string ver;
+        return IniFile.ReadWholeIni(File.ReadAllText(Path.Combine(dir, "serverlist.txt")))[string.Empty].TryGetValue("ver", out ver) ? ver : string.Empty;
     }
 }

@@ -11,7 +11,7 @@ using System.Threading;
 public partial class Server
 {
     public string dir;
-    public Dictionary<string, string> settings = new Dictionary<string, string>();
+    public Dictionary<string, string> settings;
     public int httpPort;
     HttpListener http;
     Thread httpThread;
@@ -29,12 +29,7 @@ public partial class Server
     {
         Server s = new Server();
         s.dir = dir ?? AppContext.BaseDirectory;
-        foreach (string line in File.ReadAllLines(Path.Combine(s.dir, "settings.ini")))
-        {
-            int i = line.IndexOf('=');
-            if (i > 0 && !line.StartsWith("#"))
-                s.settings[line.Substring(0, i).Trim()] = line.Substring(i + 1).Trim();
-        }
+        s.settings = IniFile.ReadWholeIni(File.ReadAllText(Path.Combine(s.dir, "settings.ini")))[string.Empty];
         s.httpPort = int.Parse(s.settings["http_port"]);
         s.StartHttp();
         s.StartFbSign();
