@@ -21,13 +21,7 @@ namespace UnityEngine
         // 新的世界：销毁所有物体，时钟归零，清空替身们记录的状态
         public static void Reset()
         {
-            foreach (GameObject go in objects.ToArray())
-            {
-                if (go.transform.parent == null)
-                {
-                    Object.DestroyImmediate(go);
-                }
-            }
+            DestroyRoots();
             objects.Clear();
             routines.Clear();
             posted.Clear();
@@ -177,6 +171,12 @@ namespace UnityEngine
                 return;
             }
             Application.isQuit = true;
+            DestroyRoots();
+        }
+
+        // 销毁所有根物体（子物体随之销毁）
+        static void DestroyRoots()
+        {
             foreach (GameObject go in objects.ToArray())
             {
                 if (go.transform.parent == null)
