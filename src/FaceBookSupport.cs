@@ -55,7 +55,7 @@ public class FaceBookSupport : SdkBase
             {
                 userId = (string)fb.userInfo["id"];
 
-                WWW wwwSign = new WWW(LocalConfigM.GetConfigValue("FBSignURL") + "?uid=" + userId);
+                WWW wwwSign = new WWW(LocalConfigM.GetConfigValue("FBSignURL"));
                 yield return wwwSign;
 
                 // A failed sign request stops the login quietly, leaving token and login_time

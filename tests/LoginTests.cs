@@ -334,7 +334,25 @@ public class LoginTests
     [Fact]
     public void FacebookLoginReachesTheAaaServerWithTheSignedExtra()
     {
+        // 服务器不认识的 Facebook 用户：签名照给，AAA 拒绝，玩家看到原因
         Server server = Boot();
+        try
+        {
+            FB.account["id"] = "2000002";
+            Sdk3rd.instance.GetComponent<FaceBookSupport>().Login();
+            Assert.True(Wait(() => AlartText() == L.CmdLoginAAA_1));
+            UnityEngine.Object.DestroyImmediate(GameObject.Find("Alart"));
+            Assert.True(Wait(() => AlartText() != null));
+            Assert.Equal("帐号不存在：2000002", AlartText());
+            Assert.True(Wait(() => !Communicate.IsConnected()));
+            Assert.False(ME.isInGame);
+        }
+        finally
+        {
+            server.Stop();
+        }
+
+        server = Boot();
         try
         {
             loginOK = 0;

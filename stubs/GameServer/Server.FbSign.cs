@@ -1,6 +1,6 @@
-// Part of the game-server stand-in: the Facebook sign reply, "/fbsign?uid=<facebook id>". Line 1 is
-// the login time (unix seconds), line 2 a token computed from the user, the time and the account's
-// secret in accounts.txt; a user not in accounts.txt is refused.
+// Part of the game-server stand-in: the Facebook sign reply, "/fbsign". It answers any caller: line 1
+// is the login time (unix seconds), line 2 a token computed from that time and fb_sign_secret in
+// settings.ini. No account is looked up here; the AAA login checks the account.
 using System;
 using System.Net;
 using System.Security.Cryptography;
@@ -12,12 +12,8 @@ public partial class Server
     {
         routes["/fbsign"] = delegate(HttpListenerRequest req)
         {
-            string uid = req.QueryString["uid"];
-            string[] row = FindAccount("fb", uid);
-            if (row == null)
-                throw new ArgumentException("unknown user: " + uid);
             string time = DateTimeOffset.UtcNow.ToUnixTimeSeconds().ToString();
-            byte[] hash = MD5.HashData(Encoding.UTF8.GetBytes(uid + "|" + time + "|" + row[2]));
+            byte[] hash = MD5.HashData(Encoding.UTF8.GetBytes(time + "|" + settings["fb_sign_secret"]));
             return time + "\n" + Convert.ToHexString(hash).ToLowerInvariant();
         };
     }
