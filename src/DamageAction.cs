@@ -96,7 +96,7 @@ public class DamageAction : IAction {
                     // blow of these types is drawn as oneDeadly.
                     if (damageType == 5 || damageType == 6 || damageType == 4) {
                         oneDeadly = true;
-                        if (GameObject.Find("CloseUpCamera").camera.enabled) {
+                        if (GameObject.Find("CloseUpCamera") != null && GameObject.Find("CloseUpCamera").camera.enabled) {
                             GameObject.Find("CloseUpCamera").GetComponent<ShakeCtr>().StartPlay();
                         }
                         else {
@@ -123,7 +123,7 @@ public class DamageAction : IAction {
                               v.AsMapping.ContainsKey("effectID") ? v.AsMapping["effectID"].AsInt : 0,
                               target.QueryAttrib("max_hp"),
                               oneDeadly,
-                              i == listPoints.Count - 1);
+                              index == datas.Count - 1 && i == listPoints.Count - 1);
                     }
 
                     if (newValue.ContainsKey("hp") && newValue["hp"].AsInt <= 0) {
@@ -207,7 +207,9 @@ public class DamageAction : IAction {
             }
 
             if (target.Query<int>("action/die") == 1) {
-                EndAction();
+                if (isLast) {
+                    EndAction();
+                }
                 yield break;
             }            
 
@@ -239,8 +241,8 @@ public class DamageAction : IAction {
                 }
             }
             else {
-                // At zero hp the target only waits for any fly-away still running and ends the
-                // action, without playing the normal damage animation.
+                // At zero hp the target only waits for any fly-away still running and, on the last
+                // hit, ends the action, without playing the normal damage animation.
                 if (hp <= 0) {
                        if (delayStop > 0 && slow != 1000 && slow > 0) {
                         SlowMotionCtr.PlayAndDelayDestruct(slow / 1000.0f, delayStop * slow / 1000.0f);
@@ -249,7 +251,9 @@ public class DamageAction : IAction {
                     while (!FlyAwayCtr.IsEnd(target)) {
                         yield return null;
                     }
-                    EndAction();
+                    if (isLast) {
+                        EndAction();
+                    }
                     yield break;
                 }
                 if (slow != 1000 && slow > 0) {
@@ -380,14 +384,15 @@ public class DamageAction : IAction {
             int v = values[type].AsInt;
             int[] pieces = SplitNumber(p, count);
             for (int i = 0; i < count; ++i) {
-                LPCMapping mp = LPCValueFactory.CreateMapping().AsMapping;
-                nPoints.Add(mp);
-                mp[type] = LPCValueFactory.Create(pieces[i]);
+                // One mapping per hit holds every type of that hit.
+                if (nPoints.Count == i) {
+                    nPoints.Add(LPCValueFactory.CreateMapping().AsMapping);
+                    nValues.Add(LPCValueFactory.CreateMapping().AsMapping);
+                }
+                nPoints[i][type] = LPCValueFactory.Create(pieces[i]);
                 p -= pieces[i];
 
-                mp = LPCValueFactory.CreateMapping().AsMapping;
-                nValues.Add(mp);
-                mp[type] = LPCValueFactory.Create(v + p);
+                nValues[i][type] = LPCValueFactory.Create(v + p);
             }
         }
     }

@@ -85,8 +85,11 @@ public class DieAction : IAction {
                 }
             }
         }
-        // Setting action/die makes the later damage and dodge steps skip this fighter. With no
-        // skill effect, a null target is not guarded here.
+        if (target == null) {
+            state = 2; // end
+            yield break;
+        }
+        // Setting action/die makes the later damage and dodge steps skip this fighter.
         target.dbase.Set("action/die", 1);
 
         //气血条死亡

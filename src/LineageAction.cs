@@ -91,8 +91,7 @@ public class LineageAction : IAction {
                     yield return null;
                 }
 
-                // A failed or timed-out download ends the step with nothing shown. The effect
-                // prefab is checked only on this path.
+                // A failed or timed-out download ends the step with nothing shown.
                 if (effectPrefab == null || texturePrefab == null || platePrefab == null)
                 {
                     Debug.LogWarning("下载血统特效或插图失败:" + effectId);
@@ -108,11 +107,17 @@ public class LineageAction : IAction {
 			}
 			else{
 				GameObject ob = BattleField.FindFighterGameObject(source.GetRid());
-            	if (ob != null){
+            	if (ob != null && effectPrefab != null){
 					CombatSkillInfo.Play(effectId, source.Query<int>("actor_type"));
 					GameObject effect = GameObjectLoader.InstantiateLayer(effectPrefab, U3DUtil.FindChild(FighterController.FindController(source).gameObject, "shouc").transform);
                 	yield return new WaitForMSeconds(750);
 					if (ob == null) {
+						if (effect != null) {
+							Object.DestroyImmediate(effect);
+						}
+						if (plate != null) {
+							Object.DestroyImmediate(plate);
+						}
 						state = 2; // end
 						yield break;
 					}
@@ -160,6 +165,9 @@ public class LineageAction : IAction {
                     }
 				}
 			}	
+			if (plate != null) {
+				Object.DestroyImmediate(plate);
+			}
 		}
         state = 2; // end
     }

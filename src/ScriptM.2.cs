@@ -371,7 +371,7 @@ public partial class ScriptM
 
                 var lv_and_prop = LPCValueFactory.CreateMapping();
                 lv_and_prop.AsMapping.Add("prop", prop_and_value);
-                lv_and_prop.AsMapping.Add("level", LPCValueFactory.Create(5));
+                lv_and_prop.AsMapping.Add("level", LPCValueFactory.Create(10));
                 ret.AsArray.Add(lv_and_prop);
             }
 

@@ -168,7 +168,8 @@ public abstract class SdkBase : MonoBehaviour
     public virtual void Connect(GameObject button, bool relogin = false)
     {
         Debug.LogWarning(string.Format("开始检测版本更新:本地版本{0},服务器版本{1}", App.ver, ServerListM.Ver));
-        if ((App.ver).CompareTo(ServerListM.Ver) < 0)
+        System.Version serverVer;
+        if (System.Version.TryParse(ServerListM.Ver, out serverVer) && new System.Version(App.ver) < serverVer)
         {
             string url = string.Empty;
             url = string.Format("market://details?id={0}",PhoneTool.GetBundleName());

@@ -85,6 +85,12 @@ public class BattleTests
         Assert.True(d.IsEnd() && shook && flew);
         Assert.Equal(2f, Body(a).position.x);
         Assert.Equal(0, a.dbase.Query("damage_action_count", 0));
+        // 没有特写相机时晃战斗相机
+        Object.DestroyImmediate(GameObject.Find("CloseUpCamera"));
+        d = DamageAction.New(V("([\"damage_type\":4,\"points\":([\"hp\":5,]),\"new_value\":([\"hp\":35,]),])"));
+        d.target = a;
+        d.Play();
+        Assert.True(d.IsEnd() && GameObject.Find("CombatCamera").GetComponent<ShakeCtr>().enabled);
     }
 
     [Fact]
@@ -96,23 +102,48 @@ public class BattleTests
         d.target = a;
         d.Play();
         List<BloodController> nums = Shown<BloodController>();
-        Assert.Equal(new[] { BloodController.BloodType.HP, BloodController.BloodType.HP, BloodController.BloodType.HP, BloodController.BloodType.MP, BloodController.BloodType.MP, BloodController.BloodType.MP },
+        // 每一击同时飘它的hp和mp
+        Assert.Equal(new[] { BloodController.BloodType.HP, BloodController.BloodType.MP, BloodController.BloodType.HP, BloodController.BloodType.MP, BloodController.BloodType.HP, BloodController.BloodType.MP },
             nums.ConvertAll(n => n.bloodType));
         int left = 100;
         for (int i = 0; i < 3; i++) {
-            left -= int.Parse(nums[i].text.Substring(1));
-            Assert.Equal(left, nums[i].value);
-            Assert.Equal(0.2f * i, nums[i].delay, 3);
+            left -= int.Parse(nums[2 * i].text.Substring(1));
+            Assert.Equal(left, nums[2 * i].value);
+            Assert.Equal(0.2f * i, nums[2 * i].delay, 3);
+            Assert.Equal(0.2f * i, nums[2 * i + 1].delay, 3);
         }
         Assert.Equal(10, left);
         Assert.Equal(4, nums[5].value);
         BloodPosConfig c = BattleField.FindFighterGameObject("a").GetComponent<BloodPosConfig>();
         Vector3 bp = GameObject.Find("fighter_a").transform.position + new Vector3(0, 2f, 0);
         Assert.Equal((bp + c.center).y, nums[0].transform.position.y, 3);
-        Assert.Equal((bp + c.offsets[1]).x, nums[1].transform.position.x, 3);
+        Assert.Equal((bp + c.offsets[1]).x, nums[2].transform.position.x, 3);
         Assert.True(Playing(a, "damage"));
         Assert.True(PlayerLoop.RunUntil(d.IsEnd, 1000));
         Assert.Equal(0, a.dbase.Query("damage_action_count", 0));
+    }
+
+    [Fact]
+    public void DamageEndsOnlyWithTheLastHitOfTheLastPayload()
+    {
+        NewWorld();
+        Property a = Place("a", 1002, 100, 2);
+        // 合并的第二份晚0.3秒，受创0.4秒
+        DamageAction d = DamageAction.New(V("([\"damage_type\":1,\"points\":([\"hp\":10,]),\"new_value\":([\"hp\":90,]),])"));
+        d.Combine(new ActionNode() { para = V("([\"damage_type\":1,\"points\":([\"hp\":10,]),\"new_value\":([\"hp\":80,]),])") });
+        d.target = a;
+        float start = Time.time;
+        Run(d);
+        Assert.True(Time.time - start > 0.65f);
+        // 前面的一击等着时目标死了：等到最后一击才结束
+        d = DamageAction.New(V("([\"combo\":3,\"damage_type\":1,\"points\":([\"hp\":30,]),\"new_value\":([\"hp\":50,]),])"));
+        d.target = a;
+        d.Play();
+        a.dbase.Set("action/die", 1);
+        start = Time.time;
+        PlayerLoop.RunUntil(() => Time.time - start > 0.3f, 1000);
+        Assert.False(d.IsEnd());
+        Assert.True(PlayerLoop.RunUntil(d.IsEnd, 1000));
     }
 
     [Fact]
@@ -181,6 +212,8 @@ public class BattleTests
         Assert.Equal(1, a.Query<int>("action/die"));
         Assert.True(FighterController.FindController(a).GetComponent<MapBloodAni>().dead);
         Assert.True(Playing(a, "die"));
+        // 没有目标也结束
+        Run(DieAction.New(0));
     }
 
     [Fact]

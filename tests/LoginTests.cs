@@ -82,6 +82,9 @@ public class LoginTests
         try
         {
             GameObject button = new GameObject("login");
+            // 版本号按数比较：1.10比1.9新，不提示更新
+            App.ver = "1.10.0";
+            ServerListM.Ver = "1.9.0";
             LoginGoogle(button);
 
             Assert.Equal(1, loginOK);

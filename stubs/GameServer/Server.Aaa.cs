@@ -91,7 +91,8 @@ public partial class Server
         string account = Str(args, "account");
         string[] row = FindAccount(platform, account);
         string reason = null;
-        if (Str(args, "version").CompareTo(ServerVersion()) < 0)
+        Version version;
+        if (!Version.TryParse(Str(args, "version"), out version) || version < Version.Parse(ServerVersion()))
             reason = "客户端版本过低，请更新到 " + ServerVersion();
         else if (row == null)
             reason = "帐号不存在：" + account;
