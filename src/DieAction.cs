@@ -41,11 +41,11 @@ public class DieAction : IAction {
     IEnumerator _Play()
     {
         string dieAni = string.Empty;
+        if (target == null) {
+            state = 2; // end
+            yield break;
+        }
         if (skillEffectID > 0) {
-            if (target == null) {
-                state = 2; // end
-                yield break;
-            }
             int model = CombatUtil.GetFighterModel(target);
             string damageAni = EffectM.GetEffectInfo(skillEffectID)[0].Query<string>("damage_ani");
             IRow seq = DamageAniM.GetAniByHp(DamageAniM.GetAniId(model, damageAni), 0, target.QueryAttrib("max_hp"));
@@ -84,10 +84,6 @@ public class DieAction : IAction {
                     dieAni = row.Query<string>("animation");
                 }
             }
-        }
-        if (target == null) {
-            state = 2; // end
-            yield break;
         }
         // Setting action/die makes the later damage and dodge steps skip this fighter.
         target.dbase.Set("action/die", 1);
