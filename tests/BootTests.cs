@@ -5,7 +5,7 @@ using System.Threading;
 using UnityEngine;
 using Xunit;
 
-// Issue 3: the boot from GameInitCtr to init (against the server stand-in), its error path, the quit
+// The boot from GameInitCtr to init (against the server stand-in), its error path, the quit
 // dialog, the Scheduler, resource loading by priority, and DrawLine.
 public class BootTests
 {

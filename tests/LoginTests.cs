@@ -4,7 +4,7 @@ using Logic;
 using UnityEngine;
 using Xunit;
 
-// Issues 4 and 5: the Google Play and Facebook logins of a booted game against the server stand-in
+// The Google Play and Facebook logins of a booted game against the server stand-in
 // (accounts in stubs/GameServer/accounts.txt, sign-in accounts in StreamingAssets/*_account.ini).
 public class LoginTests
 {

@@ -5,7 +5,7 @@ using OnePF;
 using UnityEngine;
 using Xunit;
 
-// Issue 6: the Google Play purchase of a booted game against the server stand-in's receipt check, and
+// The Google Play purchase of a booted game against the server stand-in's receipt check, and
 // the QQ web build's SDKQQ calls.
 public class PurchaseTests
 {
