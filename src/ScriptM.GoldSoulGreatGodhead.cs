@@ -33,7 +33,7 @@ public partial class ScriptM
         int temp;
 
         // 攻击臂力转换
-        temp = ((int)new int[] { 0, 1, 2, 3, 0 }[(skill_level + 9) / 10]);
+        temp = new int[] { 0, 1, 2, 3, 0 }[(skill_level + 9) / 10];
         if (temp > 0) {
             temp_ret = ValueFactory.CreateArray();
             temp_ret.AsArray.Add(ValueFactory.Create(5));
@@ -52,7 +52,7 @@ public partial class ScriptM
         // The amount gained at that next tier, looked up with the same offset. Example:
         // active_level 21 gives (21 + 9) / 10 = 3, which maps to 1. Past the last tier it maps to
         // 0 and no entry is made.
-        temp = ((int)new int[] { 0, 1, 1, 1, 0 }[(active_level + 9) / 10]);
+        temp = new int[] { 0, 1, 1, 1, 0 }[(active_level + 9) / 10];
         // 21 is the last unlock level this effect has. Only a level lower than every earlier
         // candidate replaces min_level. Ties cannot happen, because each effect's levels end in a
         // different digit.
@@ -69,7 +69,7 @@ public partial class ScriptM
         }
 
         // 防御根骨转换
-        temp = ((int)new int[] { 0, 1, 2, 3, 0 }[(skill_level + 8) / 10]);
+        temp = new int[] { 0, 1, 2, 3, 0 }[(skill_level + 8) / 10];
         if (temp > 0) {
             temp_ret = ValueFactory.CreateArray();
             temp_ret.AsArray.Add(ValueFactory.Create(6));
@@ -82,7 +82,7 @@ public partial class ScriptM
 
         // Example: skill_level 5 gives tier 1, so the next tier starts at 2 + 10 = 12.
         active_level = 2 + (skill_level + 8) / 10 * 10;
-        temp = ((int)new int[] { 0, 1, 1, 1, 0 }[(active_level + 8) / 10]);
+        temp = new int[] { 0, 1, 1, 1, 0 }[(active_level + 8) / 10];
         if (active_level <= 22 && active_level < min_level && temp > 0) {
             min_level = active_level;
             temp_ret = ValueFactory.CreateArray();
@@ -95,7 +95,7 @@ public partial class ScriptM
         }
 
         // 速度总纲转换
-        temp = ((int)new int[] { 0, 1, 2, 3, 0 }[(skill_level + 7) / 10]);
+        temp = new int[] { 0, 1, 2, 3, 0 }[(skill_level + 7) / 10];
         if (temp > 0) {
             temp_ret = ValueFactory.CreateArray();
             temp_ret.AsArray.Add(ValueFactory.Create(8));
@@ -107,7 +107,7 @@ public partial class ScriptM
         }
 
         active_level = 3 + (skill_level + 7) / 10 * 10;
-        temp = ((int)new int[] { 0, 1, 1, 1, 0 }[(active_level + 7) / 10]);
+        temp = new int[] { 0, 1, 1, 1, 0 }[(active_level + 7) / 10];
         // This cap is 28, not the 23 its own tiers reach. A level of 33 still fails the lookup,
         // because it maps to the trailing 0.
         if (active_level <= 28 && active_level < min_level && temp > 0) {
@@ -122,7 +122,7 @@ public partial class ScriptM
         }
 
         // 身法神力灵魂弱点无视
-        temp = ((int)new int[] { 0, 1, 2, 3, 0 }[(skill_level + 6) / 10]);
+        temp = new int[] { 0, 1, 2, 3, 0 }[(skill_level + 6) / 10];
         if (temp > 0) {
             temp_ret = ValueFactory.CreateArray();
             temp_ret.AsArray.Add(ValueFactory.Create(7));
@@ -134,7 +134,7 @@ public partial class ScriptM
         }
 
         active_level = 4 + (skill_level + 6) / 10 * 10;
-        temp = ((int)new int[] { 0, 1, 1, 1, 0 }[(active_level + 6) / 10]);
+        temp = new int[] { 0, 1, 1, 1, 0 }[(active_level + 6) / 10];
         if (active_level <= 24 && active_level < min_level && temp > 0) {
             min_level = active_level;
             temp_ret = ValueFactory.CreateArray();
@@ -147,7 +147,7 @@ public partial class ScriptM
         }
 
         // 护盾每回合回复
-        temp = ((int)new int[] { 0, 30, 60, 90, 0 }[(skill_level + 4) / 10]);
+        temp = new int[] { 0, 30, 60, 90, 0 }[(skill_level + 4) / 10];
         if (temp > 0) {
             temp_ret = ValueFactory.CreateArray();
             temp_ret.AsArray.Add(ValueFactory.Create(2905));
@@ -160,7 +160,7 @@ public partial class ScriptM
 
         active_level = 6 + (skill_level + 4) / 10 * 10;
         // Each further tier adds 30, so the unlock amount is a constant 30.
-        temp = ((int)new int[] { 0, 30, 30, 30, 0 }[(active_level + 4) / 10]);
+        temp = new int[] { 0, 30, 30, 30, 0 }[(active_level + 4) / 10];
         if (active_level <= 26 && active_level < min_level && temp > 0) {
             min_level = active_level;
             temp_ret = ValueFactory.CreateArray();
@@ -173,7 +173,7 @@ public partial class ScriptM
         }
 
         // 第一阶段护盾每回合回复
-        temp = ((int)new int[] { 0, 30, 60, 90, 0 }[(skill_level + 3) / 10]);
+        temp = new int[] { 0, 30, 60, 90, 0 }[(skill_level + 3) / 10];
         if (temp > 0) {
             temp_ret = ValueFactory.CreateArray();
             temp_ret.AsArray.Add(ValueFactory.Create(2907));
@@ -185,7 +185,7 @@ public partial class ScriptM
         }
 
         active_level = 7 + (skill_level + 3) / 10 * 10;
-        temp = ((int)new int[] { 0, 30, 30, 30, 0 }[(active_level + 3) / 10]);
+        temp = new int[] { 0, 30, 30, 30, 0 }[(active_level + 3) / 10];
         if (active_level <= 27 && active_level < min_level && temp > 0) {
             min_level = active_level;
             temp_ret = ValueFactory.CreateArray();
@@ -198,7 +198,7 @@ public partial class ScriptM
         }
 
         // 第二阶段护盾每回合回复
-        temp = ((int)new int[] { 0, 30, 60, 90, 0 }[(skill_level + 2) / 10]);
+        temp = new int[] { 0, 30, 60, 90, 0 }[(skill_level + 2) / 10];
         if (temp > 0) {
             temp_ret = ValueFactory.CreateArray();
             temp_ret.AsArray.Add(ValueFactory.Create(2908));
@@ -210,7 +210,7 @@ public partial class ScriptM
         }
 
         active_level = 8 + (skill_level + 2) / 10 * 10;
-        temp = ((int)new int[] { 0, 30, 30, 30, 0 }[(active_level + 2) / 10]);
+        temp = new int[] { 0, 30, 30, 30, 0 }[(active_level + 2) / 10];
         if (active_level <= 28 && active_level < min_level && temp > 0) {
             min_level = active_level;
             temp_ret = ValueFactory.CreateArray();
@@ -222,7 +222,7 @@ public partial class ScriptM
             eff_list_info.Add(active_level, temp_ret_sub);
         }
         // 第三阶段护盾每回合回复
-        temp = ((int)new int[] { 0, 30, 60, 90, 0 }[(skill_level + 1) / 10]);
+        temp = new int[] { 0, 30, 60, 90, 0 }[(skill_level + 1) / 10];
         if (temp > 0) {
             temp_ret = ValueFactory.CreateArray();
             temp_ret.AsArray.Add(ValueFactory.Create(2909));
@@ -234,7 +234,7 @@ public partial class ScriptM
         }
 
         active_level = 9 + (skill_level + 1) / 10 * 10;
-        temp = ((int)new int[] { 0, 30, 30, 30, 0 }[(active_level + 1) / 10]);
+        temp = new int[] { 0, 30, 30, 30, 0 }[(active_level + 1) / 10];
         if (active_level <= 29 && active_level < min_level && temp > 0) {
             min_level = active_level;
             temp_ret = ValueFactory.CreateArray();
@@ -247,7 +247,7 @@ public partial class ScriptM
         }
 
         // 回复灵魂力
-        temp = ((int)new int[] { 0, 1, 1, 2, 2, 3, 4 }[skill_level / 5]);
+        temp = new int[] { 0, 1, 1, 2, 2, 3, 4 }[skill_level / 5];
         if (temp > 0) {
             temp_ret = ValueFactory.CreateArray();
             temp_ret.AsArray.Add(ValueFactory.Create(4694));
@@ -260,7 +260,7 @@ public partial class ScriptM
 
         // Next unlock level for the same index. 40 is past the cap below, so it means nothing left
         // to unlock. Example: skill_level 12 gives 15.
-        active_level = ((int)new int[] { 5, 15, 15, 25, 25, 30, 40 }[skill_level / 5]);
+        active_level = new int[] { 5, 15, 15, 25, 25, 30, 40 }[skill_level / 5];
         if (active_level <= 30) {
             temp_ret = ValueFactory.CreateArray();
             temp_ret.AsArray.Add(ValueFactory.Create(4694));
@@ -276,7 +276,7 @@ public partial class ScriptM
         }
 
         // 恢复NP
-        temp = ((int)new int[] { 0, 1, 2, 2 }[skill_level / 10]);
+        temp = new int[] { 0, 1, 2, 2 }[skill_level / 10];
         if (temp > 0) {
             temp_ret = ValueFactory.CreateArray();
             temp_ret.AsArray.Add(ValueFactory.Create(4692));
@@ -288,7 +288,7 @@ public partial class ScriptM
         }
 
         // 30 and 40 exceed the cap of 20, so from skill_level 20 on there is no NP unlock entry.
-        active_level = ((int)new int[] { 10, 20, 30, 40 }[skill_level / 10]);
+        active_level = new int[] { 10, 20, 30, 40 }[skill_level / 10];
         if (active_level <= 20) {
             temp_ret = ValueFactory.CreateArray();
             temp_ret.AsArray.Add(ValueFactory.Create(4692));
@@ -337,7 +337,7 @@ public partial class ScriptM
         int temp;
 
         // 攻击臂力转换
-        temp = ((int)new int[] { 0, 1, 2, 3, 4, 5, 0 }[(skill_level + 9) / 10]);
+        temp = new int[] { 0, 1, 2, 3, 4, 5, 0 }[(skill_level + 9) / 10];
         if (temp > 0)
         {
             temp_ret = ValueFactory.CreateArray();
@@ -351,7 +351,7 @@ public partial class ScriptM
 
         // Example: skill_level 35 gives tier 4, so the next tier starts at 41.
         int active_level = 1 + (skill_level + 9) / 10 * 10;
-        temp = ((int)new int[] { 0, 1, 1, 1, 1, 1, 0 }[(active_level + 9) / 10]);
+        temp = new int[] { 0, 1, 1, 1, 1, 1, 0 }[(active_level + 9) / 10];
         // 41 is the start of tier 5, the last tier here.
         if (active_level <= 41 && active_level < min_level && temp > 0)
         {
@@ -366,7 +366,7 @@ public partial class ScriptM
         }
 
         // 防御根骨转换
-        temp = ((int)new int[] { 0, 1, 2, 3, 4, 5, 0 }[(skill_level + 8) / 10]);
+        temp = new int[] { 0, 1, 2, 3, 4, 5, 0 }[(skill_level + 8) / 10];
         if (temp > 0)
         {
             temp_ret = ValueFactory.CreateArray();
@@ -379,7 +379,7 @@ public partial class ScriptM
         }
 
         active_level = 2 + (skill_level + 8) / 10 * 10;
-        temp = ((int)new int[] { 0, 1, 1, 1, 1, 1, 0 }[(active_level + 8) / 10]);
+        temp = new int[] { 0, 1, 1, 1, 1, 1, 0 }[(active_level + 8) / 10];
         if (active_level <= 42 && active_level < min_level && temp > 0)
         {
             min_level = active_level;
@@ -393,7 +393,7 @@ public partial class ScriptM
         }
 
         // 速度总纲转换
-        temp = ((int)new int[] { 0, 1, 2, 3, 4, 5, 0 }[(skill_level + 7) / 10]);
+        temp = new int[] { 0, 1, 2, 3, 4, 5, 0 }[(skill_level + 7) / 10];
         if (temp > 0)
         {
             temp_ret = ValueFactory.CreateArray();
@@ -406,7 +406,7 @@ public partial class ScriptM
         }
 
         active_level = 3 + (skill_level + 7) / 10 * 10;
-        temp = ((int)new int[] { 0, 1, 1, 1, 1, 1, 0 }[(active_level + 7) / 10]);
+        temp = new int[] { 0, 1, 1, 1, 1, 1, 0 }[(active_level + 7) / 10];
         if (active_level <= 48 && active_level < min_level && temp > 0)
         {
             min_level = active_level;
@@ -420,7 +420,7 @@ public partial class ScriptM
         }
 
         // 身法神力灵魂弱点无视
-        temp = ((int)new int[] { 0, 1, 2, 3, 4, 5, 0 }[(skill_level + 6) / 10]);
+        temp = new int[] { 0, 1, 2, 3, 4, 5, 0 }[(skill_level + 6) / 10];
         if (temp > 0)
         {
             temp_ret = ValueFactory.CreateArray();
@@ -433,7 +433,7 @@ public partial class ScriptM
         }
 
         active_level = 4 + (skill_level + 6) / 10 * 10;
-        temp = ((int)new int[] { 0, 1, 1, 1, 1, 1, 0 }[(active_level + 6) / 10]);
+        temp = new int[] { 0, 1, 1, 1, 1, 1, 0 }[(active_level + 6) / 10];
         if (active_level <= 44 && active_level < min_level && temp > 0)
         {
             min_level = active_level;
@@ -447,7 +447,7 @@ public partial class ScriptM
         }
 
         // 护盾每回合回复
-        temp = ((int)new int[] { 0, 30, 60, 90, 120, 150, 0 }[(skill_level + 4) / 10]);
+        temp = new int[] { 0, 30, 60, 90, 120, 150, 0 }[(skill_level + 4) / 10];
         if (temp > 0)
         {
             temp_ret = ValueFactory.CreateArray();
@@ -460,7 +460,7 @@ public partial class ScriptM
         }
 
         active_level = 6 + (skill_level + 4) / 10 * 10;
-        temp = ((int)new int[] { 0, 30, 30, 30, 30, 30, 0 }[(active_level + 4) / 10]);
+        temp = new int[] { 0, 30, 30, 30, 30, 30, 0 }[(active_level + 4) / 10];
         if (active_level <= 46 && active_level < min_level && temp > 0)
         {
             min_level = active_level;
@@ -474,7 +474,7 @@ public partial class ScriptM
         }
 
         // 第一阶段护盾每回合回复
-        temp = ((int)new int[] { 0, 30, 60, 90, 120, 150, 0 }[(skill_level + 3) / 10]);
+        temp = new int[] { 0, 30, 60, 90, 120, 150, 0 }[(skill_level + 3) / 10];
         if (temp > 0)
         {
             temp_ret = ValueFactory.CreateArray();
@@ -487,7 +487,7 @@ public partial class ScriptM
         }
 
         active_level = 7 + (skill_level + 3) / 10 * 10;
-        temp = ((int)new int[] { 0, 30, 30, 30, 30, 30, 0 }[(active_level + 3) / 10]);
+        temp = new int[] { 0, 30, 30, 30, 30, 30, 0 }[(active_level + 3) / 10];
         if (active_level <= 47 && active_level < min_level && temp > 0)
         {
             min_level = active_level;
@@ -501,7 +501,7 @@ public partial class ScriptM
         }
 
         // 第二阶段护盾每回合回复
-        temp = ((int)new int[] { 0, 30, 60, 90, 120, 150, 0 }[(skill_level + 2) / 10]);
+        temp = new int[] { 0, 30, 60, 90, 120, 150, 0 }[(skill_level + 2) / 10];
         if (temp > 0)
         {
             temp_ret = ValueFactory.CreateArray();
@@ -514,7 +514,7 @@ public partial class ScriptM
         }
 
         active_level = 8 + (skill_level + 2) / 10 * 10;
-        temp = ((int)new int[] { 0, 30, 30, 30, 30, 30, 0 }[(active_level + 2) / 10]);
+        temp = new int[] { 0, 30, 30, 30, 30, 30, 0 }[(active_level + 2) / 10];
         if (active_level <= 48 && active_level < min_level && temp > 0)
         {
             min_level = active_level;
@@ -528,7 +528,7 @@ public partial class ScriptM
         }
 
         // 第三阶段护盾每回合回复
-        temp = ((int)new int[] { 0, 30, 60, 90, 120, 150, 0 }[(skill_level + 1) / 10]);
+        temp = new int[] { 0, 30, 60, 90, 120, 150, 0 }[(skill_level + 1) / 10];
         if (temp > 0)
         {
             temp_ret = ValueFactory.CreateArray();
@@ -541,7 +541,7 @@ public partial class ScriptM
         }
 
         active_level = 9 + (skill_level + 1) / 10 * 10;
-        temp = ((int)new int[] { 0, 30, 30, 30, 30, 30, 0 }[(active_level + 1) / 10]);
+        temp = new int[] { 0, 30, 30, 30, 30, 30, 0 }[(active_level + 1) / 10];
         if (active_level <= 49 && active_level < min_level && temp > 0)
         {
             min_level = active_level;
@@ -555,7 +555,7 @@ public partial class ScriptM
         }
 
         // 回复灵魂力
-        temp = ((int)new int[] {0, 1, 1, 2, 2, 3, 4, 4, 5, 6, 6}[skill_level / 5]);
+        temp = new int[] {0, 1, 1, 2, 2, 3, 4, 4, 5, 6, 6}[skill_level / 5];
         if (temp > 0) {
             temp_ret = ValueFactory.CreateArray();
             temp_ret.AsArray.Add(ValueFactory.Create(4694));
@@ -568,7 +568,7 @@ public partial class ScriptM
 
         // 50 is past the cap of 45, so it means no further unlock. Example: skill_level 37 gives
         // index 7, and the next unlock is at 40.
-        active_level = ((int)new int[] {5, 15, 15, 25, 25, 30, 40, 40, 45, 50, 50}[skill_level / 5]);
+        active_level = new int[] {5, 15, 15, 25, 25, 30, 40, 40, 45, 50, 50}[skill_level / 5];
         if (active_level <= 45) {
             temp_ret = ValueFactory.CreateArray();
             temp_ret.AsArray.Add(ValueFactory.Create(4694));
@@ -581,7 +581,7 @@ public partial class ScriptM
         }
 
         // 恢复NP
-        temp = ((int)new int[] {0, 0, 1, 1, 2, 2, 2, 3, 3, 3, 3}[skill_level / 5]);
+        temp = new int[] {0, 0, 1, 1, 2, 2, 2, 3, 3, 3, 3}[skill_level / 5];
         if (temp > 0) {
             temp_ret = ValueFactory.CreateArray();
             temp_ret.AsArray.Add(ValueFactory.Create(4692));
@@ -594,7 +594,7 @@ public partial class ScriptM
 
         // 50 and 70 are past the cap of 35. None of these levels can collide with a soul unlock:
         // the caps keep soul and NP apart at 50, and the other values differ.
-        active_level = ((int)new int[] {10, 10, 20, 20, 35, 35, 35, 50, 50, 50, 50, 70}[skill_level / 5]);
+        active_level = new int[] {10, 10, 20, 20, 35, 35, 35, 50, 50, 50, 50, 70}[skill_level / 5];
         if (active_level <= 35) {
             temp_ret = ValueFactory.CreateArray();
             temp_ret.AsArray.Add(ValueFactory.Create(4692));
@@ -610,7 +610,7 @@ public partial class ScriptM
         if (skill_level >= 40) {
             // Slot 1 covers skill_level 50..59, with the amount applied at level 50. Slot 0
             // (40..49) has nothing yet.
-            temp = ((int)new int[] { 0, 100 }[(skill_level - 40) / 10 ]);
+            temp = new int[] { 0, 100 }[(skill_level - 40) / 10 ];
             if (temp > 0) {
                 temp_ret = ValueFactory.CreateArray();
                 temp_ret.AsArray.Add(ValueFactory.Create(497));
@@ -623,7 +623,7 @@ public partial class ScriptM
 
             // For 40..49 the unlock is at 50. For 50 and up, 60 is over the cap and no entry is
             // made.
-            active_level = ((int)new int[] { 50, 60 }[(skill_level - 40) / 10]);
+            active_level = new int[] { 50, 60 }[(skill_level - 40) / 10];
             if (active_level <= 50) {
                 temp_ret = ValueFactory.CreateArray();
                 temp_ret.AsArray.Add(ValueFactory.Create(497));
@@ -640,7 +640,7 @@ public partial class ScriptM
 
         // 增加暴击
         if (skill_level >= 40) {
-            temp = ((int)new int[] { 0, 100 }[(skill_level - 40) / 10 ]);
+            temp = new int[] { 0, 100 }[(skill_level - 40) / 10 ];
             if (temp > 0) {
                 temp_ret = ValueFactory.CreateArray();
                 temp_ret.AsArray.Add(ValueFactory.Create(2797));
@@ -651,7 +651,7 @@ public partial class ScriptM
                 ret.AsArray.Add(temp_ret_sub);
             }
 
-            active_level = ((int)new int[] { 50, 60 }[(skill_level - 40) / 10]);
+            active_level = new int[] { 50, 60 }[(skill_level - 40) / 10];
             if (active_level <= 50) {
                 // A second dictionary Add at the same level would throw. A second list entry would
                 // also emit the same mapping twice.

@@ -237,7 +237,7 @@ public partial class ScriptM
             }
             {
                 // A second hit bonus, growing at levels 10, 20 and 30, in the resistance category.
-                int prop_value = new int[] { 0, 1, 2, 3, 0 }[(skill_level) / 10];
+                int prop_value = new int[] { 0, 1, 2, 3, 0 }[skill_level / 10];
                 if (prop_value > 0)
                 {
                     LPCValue lpc_array_prop = LPCValueFactory.CreateArray();
@@ -250,9 +250,9 @@ public partial class ScriptM
                     lpc_array_proplist.AsArray.Add(lpc_map_tmp);
                 }
 
-                int levelnum = (skill_level) / 10 * 10 + 10;
+                int levelnum = skill_level / 10 * 10 + 10;
                 // Index 3 (skill_level 30 to 39) yields 0, so no level beyond 30 is pending.
-                prop_value = new int[] { 1, 1, 1, 0 }[(skill_level) / 10];
+                prop_value = new int[] { 1, 1, 1, 0 }[skill_level / 10];
                 if (skill_level <= 30 && prop_value > 0)
                 {
                     LPCValue lpc_array_prop = LPCValueFactory.CreateArray();
@@ -516,7 +516,7 @@ public partial class ScriptM
             {
                 // A second hit bonus, growing at levels 10, 20 and 30. It is always listed apart
                 // from the shared slot.
-                int prop_value = new int[] { 0, 1, 2, 3, 0 }[(skill_level) / 10];
+                int prop_value = new int[] { 0, 1, 2, 3, 0 }[skill_level / 10];
                 if (prop_value > 0)
                 {
                     LPCValue lpc_array_prop = LPCValueFactory.CreateArray();
@@ -529,8 +529,8 @@ public partial class ScriptM
                     lpc_array_proplist.AsArray.Add(lpc_map_tmp);
                 }
 
-                int levelnum = (skill_level) / 10 * 10 + 10;
-                prop_value = new int[] { 1, 1, 1, 0 }[(skill_level) / 10];
+                int levelnum = skill_level / 10 * 10 + 10;
+                prop_value = new int[] { 1, 1, 1, 0 }[skill_level / 10];
                 if (skill_level <= 30 && prop_value > 0)
                 {
                     LPCValue lpc_array_prop = LPCValueFactory.CreateArray();

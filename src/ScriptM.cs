@@ -732,12 +732,12 @@ public partial class ScriptM {
 		LPCValue chi = LPCValueFactory.CreateArray();
 		chi.AsArray.Add( LPCValueFactory.Create(2800) );
 		// Flat 10 per clamped level, independent of user level; level 99 gives 990.
-		chi.AsArray.Add( LPCValueFactory.Create( (int) (10 * level)) );
+		chi.AsArray.Add( LPCValueFactory.Create(10 * level) );
 		ret.AsArray.Add(chi);
 		
 		chi = LPCValueFactory.CreateArray();
 		chi.AsArray.Add( LPCValueFactory.Create(2781) );
-		chi.AsArray.Add( LPCValueFactory.Create( (int) (10 * level)) );
+		chi.AsArray.Add( LPCValueFactory.Create(10 * level) );
 		ret.AsArray.Add(chi);
 		return ret;
 	}
