@@ -18,7 +18,7 @@ public partial class ScriptM
     {
         // Holds the lowest upcoming unlock level found so far. It stays Int32.MaxValue when no
         // block has a further bonus to unlock.
-        int value = Int32.MaxValue;
+        int min_level = Int32.MaxValue;
         List<int> equip_skill_levels = new List<int>();
         // Maps an unlock level to its entry. Keys cannot collide, because each block's unlock
         // levels (its first level plus multiples of its step, up to its cap) differ from every
@@ -31,12 +31,12 @@ public partial class ScriptM
             // running total for that count. Example: level 6 gives (6+4)/5 = 2, so 400. Level 0
             // gives index 0, so 0 and no entry. The trailing 0 past the last real threshold means
             // nothing more is added.
-            var ga_grid = new int[] { 0, 200, 400, 700, 1000, 1500, 2000, 0 }[(skill_level + 4) / 5];
-            if (ga_grid > 0)
+            var prop_value = new int[] { 0, 200, 400, 700, 1000, 1500, 2000, 0 }[(skill_level + 4) / 5];
+            if (prop_value > 0)
             {
                 var prop_and_value = LPCValueFactory.CreateArray();
                 prop_and_value.AsArray.Add(LPCValueFactory.Create(2773));
-                prop_and_value.AsArray.Add(LPCValueFactory.Create(ga_grid));
+                prop_and_value.AsArray.Add(LPCValueFactory.Create(prop_value));
 
                 var lv_and_prop = LPCValueFactory.CreateMapping();
                 lv_and_prop.AsMapping.Add("prop", prop_and_value);
@@ -52,20 +52,20 @@ public partial class ScriptM
             // This table holds the step added at each threshold, which is the difference between
             // neighbouring running totals. Example: lv 11 gives index 3, so 300, and 400 + 300 =
             // 700 matches the earned table.
-            ga_grid = new int[] { 0, 200, 200, 300, 300, 500, 500, 0 }[(lv + 4) / 5];
+            prop_value = new int[] { 0, 200, 200, 300, 300, 500, 500, 0 }[(lv + 4) / 5];
             // 26 is the last threshold of this attribute. Beyond it there is nothing to preview.
             // Only a level lower than every earlier block's candidate replaces the current one.
-            if (lv <= 26 && lv < value)
+            if (lv <= 26 && lv < min_level)
             {
-                if (ga_grid > 0)
+                if (prop_value > 0)
                 {
                     // Records the candidate. A later block with a lower level takes over; its
                     // entry also goes into the map, but only the final lowest level is listed at
                     // the end.
-                    value = lv;
+                    min_level = lv;
                     var prop_and_value = LPCValueFactory.CreateArray();
                     prop_and_value.AsArray.Add(LPCValueFactory.Create(2773));
-                    prop_and_value.AsArray.Add(LPCValueFactory.Create(ga_grid));
+                    prop_and_value.AsArray.Add(LPCValueFactory.Create(prop_value));
 
                     var lv_and_prop = LPCValueFactory.CreateMapping();
                     lv_and_prop.AsMapping.Add("prop", prop_and_value);
@@ -79,12 +79,12 @@ public partial class ScriptM
         {
             // Step 20 from level 2: thresholds 2 and 22. Index 3 (levels 42 to 61) hits the
             // trailing 0.
-            var ga_grid = new int[] { 0, 200, 700, 0 }[(skill_level + 18) / 20];
-            if (ga_grid > 0)
+            var prop_value = new int[] { 0, 200, 700, 0 }[(skill_level + 18) / 20];
+            if (prop_value > 0)
             {
                 var prop_and_value = LPCValueFactory.CreateArray();
                 prop_and_value.AsArray.Add(LPCValueFactory.Create(2979));
-                prop_and_value.AsArray.Add(LPCValueFactory.Create(ga_grid));
+                prop_and_value.AsArray.Add(LPCValueFactory.Create(prop_value));
 
                 var lv_and_prop = LPCValueFactory.CreateMapping();
                 lv_and_prop.AsMapping.Add("prop", prop_and_value);
@@ -95,15 +95,15 @@ public partial class ScriptM
             // Example: level 10 gives k = 1, so lv = 22 and the step index is (22+20)/20 = 2,
             // which is 500, matching 700 - 200.
             var lv = 2 + (skill_level + 18) / 20 * 20;
-            ga_grid = new int[] { 0, 200, 500, 0 }[(lv + 20) / 20];
-            if (lv <= 22 && lv < value)
+            prop_value = new int[] { 0, 200, 500, 0 }[(lv + 20) / 20];
+            if (lv <= 22 && lv < min_level)
             {
-                if (ga_grid > 0)
+                if (prop_value > 0)
                 {
-                    value = lv;
+                    min_level = lv;
                     var prop_and_value = LPCValueFactory.CreateArray();
                     prop_and_value.AsArray.Add(LPCValueFactory.Create(2979));
-                    prop_and_value.AsArray.Add(LPCValueFactory.Create(ga_grid));
+                    prop_and_value.AsArray.Add(LPCValueFactory.Create(prop_value));
 
                     var lv_and_prop = LPCValueFactory.CreateMapping();
                     lv_and_prop.AsMapping.Add("prop", prop_and_value);
@@ -115,12 +115,12 @@ public partial class ScriptM
         }
 
         {
-            var ga_grid = new int[] { 0, 200, 400, 700, 1000, 1500, 2000, 0 }[(skill_level + 2) / 5];
-            if (ga_grid > 0)
+            var prop_value = new int[] { 0, 200, 400, 700, 1000, 1500, 2000, 0 }[(skill_level + 2) / 5];
+            if (prop_value > 0)
             {
                 var prop_and_value = LPCValueFactory.CreateArray();
                 prop_and_value.AsArray.Add(LPCValueFactory.Create(26));
-                prop_and_value.AsArray.Add(LPCValueFactory.Create(ga_grid));
+                prop_and_value.AsArray.Add(LPCValueFactory.Create(prop_value));
 
                 var lv_and_prop = LPCValueFactory.CreateMapping();
                 lv_and_prop.AsMapping.Add("prop", prop_and_value);
@@ -129,15 +129,15 @@ public partial class ScriptM
             }
 
             var lv = 3 + (skill_level + 2) / 5 * 5;
-            ga_grid = new int[] { 0, 200, 200, 300, 300, 500, 500, 0 }[(lv + 2) / 5];
-            if (lv <= 28 && lv < value)
+            prop_value = new int[] { 0, 200, 200, 300, 300, 500, 500, 0 }[(lv + 2) / 5];
+            if (lv <= 28 && lv < min_level)
             {
-                if (ga_grid > 0)
+                if (prop_value > 0)
                 {
-                    value = lv;
+                    min_level = lv;
                     var prop_and_value = LPCValueFactory.CreateArray();
                     prop_and_value.AsArray.Add(LPCValueFactory.Create(26));
-                    prop_and_value.AsArray.Add(LPCValueFactory.Create(ga_grid));
+                    prop_and_value.AsArray.Add(LPCValueFactory.Create(prop_value));
 
                     var lv_and_prop = LPCValueFactory.CreateMapping();
                     lv_and_prop.AsMapping.Add("prop", prop_and_value);
@@ -149,12 +149,12 @@ public partial class ScriptM
         }
 
         {
-            var ga_grid = new int[] { 0, 200, 500, 1000, 0 }[(skill_level + 6) / 10];
-            if (ga_grid > 0)
+            var prop_value = new int[] { 0, 200, 500, 1000, 0 }[(skill_level + 6) / 10];
+            if (prop_value > 0)
             {
                 var prop_and_value = LPCValueFactory.CreateArray();
                 prop_and_value.AsArray.Add(LPCValueFactory.Create(10));
-                prop_and_value.AsArray.Add(LPCValueFactory.Create(ga_grid));
+                prop_and_value.AsArray.Add(LPCValueFactory.Create(prop_value));
 
                 var lv_and_prop = LPCValueFactory.CreateMapping();
                 lv_and_prop.AsMapping.Add("prop", prop_and_value);
@@ -163,15 +163,15 @@ public partial class ScriptM
             }
 
             var lv = 4 + (skill_level + 6) / 10 * 10;
-            ga_grid = new int[] { 0, 200, 300, 500, 0 }[(lv + 6) / 10];
-            if (lv <= 24 && lv < value)
+            prop_value = new int[] { 0, 200, 300, 500, 0 }[(lv + 6) / 10];
+            if (lv <= 24 && lv < min_level)
             {
-                if (ga_grid > 0)
+                if (prop_value > 0)
                 {
-                    value = lv;
+                    min_level = lv;
                     var prop_and_value = LPCValueFactory.CreateArray();
                     prop_and_value.AsArray.Add(LPCValueFactory.Create(10));
-                    prop_and_value.AsArray.Add(LPCValueFactory.Create(ga_grid));
+                    prop_and_value.AsArray.Add(LPCValueFactory.Create(prop_value));
 
                     var lv_and_prop = LPCValueFactory.CreateMapping();
                     lv_and_prop.AsMapping.Add("prop", prop_and_value);
@@ -183,12 +183,12 @@ public partial class ScriptM
         }
 
         {
-            var ga_grid = new int[] { 0, 200, 700, 0 }[(skill_level + 13) / 20];
-            if (ga_grid > 0)
+            var prop_value = new int[] { 0, 200, 700, 0 }[(skill_level + 13) / 20];
+            if (prop_value > 0)
             {
                 var prop_and_value = LPCValueFactory.CreateArray();
                 prop_and_value.AsArray.Add(LPCValueFactory.Create(2981));
-                prop_and_value.AsArray.Add(LPCValueFactory.Create(ga_grid));
+                prop_and_value.AsArray.Add(LPCValueFactory.Create(prop_value));
 
                 var lv_and_prop = LPCValueFactory.CreateMapping();
                 lv_and_prop.AsMapping.Add("prop", prop_and_value);
@@ -197,15 +197,15 @@ public partial class ScriptM
             }
 
             var lv = 7 + (skill_level + 13) / 20 * 20;
-            ga_grid = new int[] { 0, 200, 500, 0 }[(lv + 13) / 20];
-            if (lv <= 27 && lv < value)
+            prop_value = new int[] { 0, 200, 500, 0 }[(lv + 13) / 20];
+            if (lv <= 27 && lv < min_level)
             {
-                if (ga_grid > 0)
+                if (prop_value > 0)
                 {
-                    value = lv;
+                    min_level = lv;
                     var prop_and_value = LPCValueFactory.CreateArray();
                     prop_and_value.AsArray.Add(LPCValueFactory.Create(2981));
-                    prop_and_value.AsArray.Add(LPCValueFactory.Create(ga_grid));
+                    prop_and_value.AsArray.Add(LPCValueFactory.Create(prop_value));
 
                     var lv_and_prop = LPCValueFactory.CreateMapping();
                     lv_and_prop.AsMapping.Add("prop", prop_and_value);
@@ -217,12 +217,12 @@ public partial class ScriptM
         }
 
         {
-            var ga_grid = new int[] { 0, 200, 500, 1000, 0 }[(skill_level + 1) / 10];
-            if (ga_grid > 0)
+            var prop_value = new int[] { 0, 200, 500, 1000, 0 }[(skill_level + 1) / 10];
+            if (prop_value > 0)
             {
                 var prop_and_value = LPCValueFactory.CreateArray();
                 prop_and_value.AsArray.Add(LPCValueFactory.Create(2768));
-                prop_and_value.AsArray.Add(LPCValueFactory.Create(ga_grid));
+                prop_and_value.AsArray.Add(LPCValueFactory.Create(prop_value));
 
                 var lv_and_prop = LPCValueFactory.CreateMapping();
                 lv_and_prop.AsMapping.Add("prop", prop_and_value);
@@ -231,15 +231,15 @@ public partial class ScriptM
             }
 
             var lv = 9 + (skill_level + 1) / 10 * 10;
-            ga_grid = new int[] { 0, 200, 300, 500, 0 }[(lv + 1) / 10];
-            if (lv <= 29 && lv < value)
+            prop_value = new int[] { 0, 200, 300, 500, 0 }[(lv + 1) / 10];
+            if (lv <= 29 && lv < min_level)
             {
-                if (ga_grid > 0)
+                if (prop_value > 0)
                 {
-                    value = lv;
+                    min_level = lv;
                     var prop_and_value = LPCValueFactory.CreateArray();
                     prop_and_value.AsArray.Add(LPCValueFactory.Create(2768));
-                    prop_and_value.AsArray.Add(LPCValueFactory.Create(ga_grid));
+                    prop_and_value.AsArray.Add(LPCValueFactory.Create(prop_value));
 
                     var lv_and_prop = LPCValueFactory.CreateMapping();
                     lv_and_prop.AsMapping.Add("prop", prop_and_value);
@@ -253,12 +253,12 @@ public partial class ScriptM
         {
             // This attribute has a single threshold at 12. Levels 12 to 31 give index 1, which is
             // 300.
-            var ga_grid = new int[] { 0, 300, 0 }[(skill_level + 8) / 20];
-            if (ga_grid > 0)
+            var prop_value = new int[] { 0, 300, 0 }[(skill_level + 8) / 20];
+            if (prop_value > 0)
             {
                 var prop_and_value = LPCValueFactory.CreateArray();
                 prop_and_value.AsArray.Add(LPCValueFactory.Create(2978));
-                prop_and_value.AsArray.Add(LPCValueFactory.Create(ga_grid));
+                prop_and_value.AsArray.Add(LPCValueFactory.Create(prop_value));
 
                 var lv_and_prop = LPCValueFactory.CreateMapping();
                 lv_and_prop.AsMapping.Add("prop", prop_and_value);
@@ -267,17 +267,17 @@ public partial class ScriptM
             }
 
             var lv = 12 + (skill_level + 8) / 20 * 20;
-            ga_grid = new int[] { 0, 300, 0 }[(lv + 8) / 20];
+            prop_value = new int[] { 0, 300, 0 }[(lv + 8) / 20];
             // The cap equals the start level, so a preview appears only before the bonus is earned
             // (level 0 gives lv 12).
-            if (lv <= 12 && lv < value)
+            if (lv <= 12 && lv < min_level)
             {
-                if (ga_grid > 0)
+                if (prop_value > 0)
                 {
-                    value = lv;
+                    min_level = lv;
                     var prop_and_value = LPCValueFactory.CreateArray();
                     prop_and_value.AsArray.Add(LPCValueFactory.Create(2978));
-                    prop_and_value.AsArray.Add(LPCValueFactory.Create(ga_grid));
+                    prop_and_value.AsArray.Add(LPCValueFactory.Create(prop_value));
 
                     var lv_and_prop = LPCValueFactory.CreateMapping();
                     lv_and_prop.AsMapping.Add("prop", prop_and_value);
@@ -289,12 +289,12 @@ public partial class ScriptM
         }
 
         {
-            var ga_grid = new int[] { 0, 300, 0 }[(skill_level + 3) / 20];
-            if (ga_grid > 0)
+            var prop_value = new int[] { 0, 300, 0 }[(skill_level + 3) / 20];
+            if (prop_value > 0)
             {
                 var prop_and_value = LPCValueFactory.CreateArray();
                 prop_and_value.AsArray.Add(LPCValueFactory.Create(2980));
-                prop_and_value.AsArray.Add(LPCValueFactory.Create(ga_grid));
+                prop_and_value.AsArray.Add(LPCValueFactory.Create(prop_value));
 
                 var lv_and_prop = LPCValueFactory.CreateMapping();
                 lv_and_prop.AsMapping.Add("prop", prop_and_value);
@@ -303,15 +303,15 @@ public partial class ScriptM
             }
 
             var lv = 17 + (skill_level + 3) / 20 * 20;
-            ga_grid = new int[] { 0, 300, 0 }[(lv + 3) / 20];
-            if (lv <= 17 && lv < value)
+            prop_value = new int[] { 0, 300, 0 }[(lv + 3) / 20];
+            if (lv <= 17 && lv < min_level)
             {
-                if (ga_grid > 0)
+                if (prop_value > 0)
                 {
-                    value = lv;
+                    min_level = lv;
                     var prop_and_value = LPCValueFactory.CreateArray();
                     prop_and_value.AsArray.Add(LPCValueFactory.Create(2980));
-                    prop_and_value.AsArray.Add(LPCValueFactory.Create(ga_grid));
+                    prop_and_value.AsArray.Add(LPCValueFactory.Create(prop_value));
 
                     var lv_and_prop = LPCValueFactory.CreateMapping();
                     lv_and_prop.AsMapping.Add("prop", prop_and_value);
@@ -323,12 +323,12 @@ public partial class ScriptM
         }
 
         {
-            var ga_grid = new int[] { 0, 500, 1250, 2500, 0 }[(skill_level + 5) / 10];
-            if (ga_grid > 0)
+            var prop_value = new int[] { 0, 500, 1250, 2500, 0 }[(skill_level + 5) / 10];
+            if (prop_value > 0)
             {
                 var prop_and_value = LPCValueFactory.CreateArray();
                 prop_and_value.AsArray.Add(LPCValueFactory.Create(562));
-                prop_and_value.AsArray.Add(LPCValueFactory.Create(ga_grid));
+                prop_and_value.AsArray.Add(LPCValueFactory.Create(prop_value));
 
                 var lv_and_prop = LPCValueFactory.CreateMapping();
                 lv_and_prop.AsMapping.Add("prop", prop_and_value);
@@ -339,21 +339,21 @@ public partial class ScriptM
             // Step 10 from 5. Example: level 14 gives k = 1, lv = 15, and index 2 gives 750, which
             // is 1250 - 500.
             var lv = 5 + (skill_level + 5) / 10 * 10;
-            ga_grid = new int[] { 0, 500, 750, 1250, 0 }[(lv + 5) / 10];
-            // Unlike the blocks above, this one does not compete through value. While lv is 25 or
+            prop_value = new int[] { 0, 500, 750, 1250, 0 }[(lv + 5) / 10];
+            // Unlike the blocks above, this one does not compete through min_level. While lv is 25 or
             // lower, this upcoming step is always listed, so several previews can appear together.
             // lv of 25 or lower means index 3 or lower, so the step is never the trailing 0.
             if (lv <= 25)
             {
                 var prop_and_value = LPCValueFactory.CreateArray();
                 prop_and_value.AsArray.Add(LPCValueFactory.Create(562));
-                prop_and_value.AsArray.Add(LPCValueFactory.Create(ga_grid));
+                prop_and_value.AsArray.Add(LPCValueFactory.Create(prop_value));
 
                 var lv_and_prop = LPCValueFactory.CreateMapping();
                 lv_and_prop.AsMapping.Add("prop", prop_and_value);
                 lv_and_prop.AsMapping.Add("level", LPCValueFactory.Create(lv));
 
-                // Added directly, because value only carries the single nearest candidate from the
+                // Added directly, because min_level only carries the single nearest candidate from the
                 // other blocks.
                 equip_skill_levels.Add(lv);
                 equip_skill_to_prop.Add(lv, lv_and_prop);
@@ -362,12 +362,12 @@ public partial class ScriptM
 
         {
             // Thresholds at 10, 20 and 30. Levels 0 to 9 give index 0, so no earned entry.
-            var ga_grid = new int[] { 0, 400, 1000, 2000, 0 }[skill_level / 10];
-            if (ga_grid > 0)
+            var prop_value = new int[] { 0, 400, 1000, 2000, 0 }[skill_level / 10];
+            if (prop_value > 0)
             {
                 var prop_and_value = LPCValueFactory.CreateArray();
                 prop_and_value.AsArray.Add(LPCValueFactory.Create(2796));
-                prop_and_value.AsArray.Add(LPCValueFactory.Create(ga_grid));
+                prop_and_value.AsArray.Add(LPCValueFactory.Create(prop_value));
 
                 var lv_and_prop = LPCValueFactory.CreateMapping();
                 lv_and_prop.AsMapping.Add("prop", prop_and_value);
@@ -378,13 +378,13 @@ public partial class ScriptM
             // Example: level 0 gives lv 10 and index 1, so 400. Level 30 gives lv 40, which is
             // past the cap of 30.
             var lv = 10 + skill_level / 10 * 10;
-            ga_grid = new int[] { 0, 400, 600, 1000, 0 }[lv / 10];
+            prop_value = new int[] { 0, 400, 600, 1000, 0 }[lv / 10];
             // Always listed while lv is 30 or lower, the same as the block above.
             if (lv <= 30)
             {
                 var prop_and_value = LPCValueFactory.CreateArray();
                 prop_and_value.AsArray.Add(LPCValueFactory.Create(2796));
-                prop_and_value.AsArray.Add(LPCValueFactory.Create(ga_grid));
+                prop_and_value.AsArray.Add(LPCValueFactory.Create(prop_value));
 
                 var lv_and_prop = LPCValueFactory.CreateMapping();
                 lv_and_prop.AsMapping.Add("prop", prop_and_value);
@@ -397,16 +397,16 @@ public partial class ScriptM
 
         // Int32.MaxValue means no competing block had a further bonus, so no nearest preview is
         // added.
-        if (value != Int32.MaxValue)
+        if (min_level != Int32.MaxValue)
         {
-            equip_skill_levels.Add(value);
+            equip_skill_levels.Add(min_level);
         }
         // Sorting puts the upcoming entries in unlock order, whichever block produced them.
         equip_skill_levels.Sort();
         for (int i = 0; i < equip_skill_levels.Count; i++)
         {
             // Every level in the list has a map entry, because it was added to the map together
-            // with its level or was the level stored last in value.
+            // with its level or was the level stored last in min_level.
             ret.AsArray.Add(equip_skill_to_prop[equip_skill_levels[i]]);
         }
 
@@ -420,19 +420,19 @@ public partial class ScriptM
     /// </summary>
     private static object EX_SKILLS_PROP_GHOST_PHANTOM(int skill_level)//飞魂 忍法
     {
-        int value = Int32.MaxValue;
+        int min_level = Int32.MaxValue;
         List<int> equip_skill_levels = new List<int>();
         Dictionary<int, LPCValue> equip_skill_to_prop = new Dictionary<int, LPCValue>();
         LPCValue ret = LPCValueFactory.CreateArray();
 
         {
             // Thresholds 1, 6, …, 26. Example: level 1 gives index 1, so 200.
-            var ga_grid = new int[] { 0, 200, 400, 700, 1000, 1500, 2000, 0 }[(skill_level + 4) / 5];
-            if (ga_grid > 0)
+            var prop_value = new int[] { 0, 200, 400, 700, 1000, 1500, 2000, 0 }[(skill_level + 4) / 5];
+            if (prop_value > 0)
             {
                 var prop_and_value = LPCValueFactory.CreateArray();
                 prop_and_value.AsArray.Add(LPCValueFactory.Create(13));
-                prop_and_value.AsArray.Add(LPCValueFactory.Create(ga_grid));
+                prop_and_value.AsArray.Add(LPCValueFactory.Create(prop_value));
 
                 var lv_and_prop = LPCValueFactory.CreateMapping();
                 lv_and_prop.AsMapping.Add("prop", prop_and_value);
@@ -442,17 +442,17 @@ public partial class ScriptM
 
             // Example: level 1 gives lv 6 and index 2, so 200, which is 400 - 200.
             var lv = 1 + (skill_level + 4) / 5 * 5;
-            ga_grid = new int[] { 0, 200, 200, 300, 300, 500, 500, 0 }[(lv + 4) / 5];
+            prop_value = new int[] { 0, 200, 200, 300, 300, 500, 500, 0 }[(lv + 4) / 5];
             // Strict less-than: when two blocks tie on a level, the earlier block keeps it. Here
             // the offsets of 1 to 5 modulo 5 make ties impossible.
-            if (lv <= 26 && lv < value)
+            if (lv <= 26 && lv < min_level)
             {
-                if (ga_grid > 0)
+                if (prop_value > 0)
                 {
-                    value = lv;
+                    min_level = lv;
                     var prop_and_value = LPCValueFactory.CreateArray();
                     prop_and_value.AsArray.Add(LPCValueFactory.Create(13));
-                    prop_and_value.AsArray.Add(LPCValueFactory.Create(ga_grid));
+                    prop_and_value.AsArray.Add(LPCValueFactory.Create(prop_value));
 
                     var lv_and_prop = LPCValueFactory.CreateMapping();
                     lv_and_prop.AsMapping.Add("prop", prop_and_value);
@@ -465,12 +465,12 @@ public partial class ScriptM
 
         {
             // Offset by one level from the block above: thresholds 2, 7, …, 27.
-            var ga_grid = new int[] { 0, 200, 400, 700, 1000, 1500, 2000, 0 }[(skill_level + 3) / 5];
-            if (ga_grid > 0)
+            var prop_value = new int[] { 0, 200, 400, 700, 1000, 1500, 2000, 0 }[(skill_level + 3) / 5];
+            if (prop_value > 0)
             {
                 var prop_and_value = LPCValueFactory.CreateArray();
                 prop_and_value.AsArray.Add(LPCValueFactory.Create(496));
-                prop_and_value.AsArray.Add(LPCValueFactory.Create(ga_grid));
+                prop_and_value.AsArray.Add(LPCValueFactory.Create(prop_value));
 
                 var lv_and_prop = LPCValueFactory.CreateMapping();
                 lv_and_prop.AsMapping.Add("prop", prop_and_value);
@@ -479,15 +479,15 @@ public partial class ScriptM
             }
 
             var lv = 2 + (skill_level + 3) / 5 * 5;
-            ga_grid = new int[] { 0, 200, 200, 300, 300, 500, 500, 0 }[(lv + 3) / 5];
-            if (lv <= 27 && lv < value)
+            prop_value = new int[] { 0, 200, 200, 300, 300, 500, 500, 0 }[(lv + 3) / 5];
+            if (lv <= 27 && lv < min_level)
             {
-                if (ga_grid > 0)
+                if (prop_value > 0)
                 {
-                    value = lv;
+                    min_level = lv;
                     var prop_and_value = LPCValueFactory.CreateArray();
                     prop_and_value.AsArray.Add(LPCValueFactory.Create(496));
-                    prop_and_value.AsArray.Add(LPCValueFactory.Create(ga_grid));
+                    prop_and_value.AsArray.Add(LPCValueFactory.Create(prop_value));
 
                     var lv_and_prop = LPCValueFactory.CreateMapping();
                     lv_and_prop.AsMapping.Add("prop", prop_and_value);
@@ -500,12 +500,12 @@ public partial class ScriptM
 
         {
             // Example: level 8 gives (8+2)/5 = 2, so 200.
-            var ga_grid = new int[] { 0, 100, 200, 400, 600, 900, 1200, 0 }[(skill_level + 2) / 5];
-            if (ga_grid > 0)
+            var prop_value = new int[] { 0, 100, 200, 400, 600, 900, 1200, 0 }[(skill_level + 2) / 5];
+            if (prop_value > 0)
             {
                 var prop_and_value = LPCValueFactory.CreateArray();
                 prop_and_value.AsArray.Add(LPCValueFactory.Create(2796));
-                prop_and_value.AsArray.Add(LPCValueFactory.Create(ga_grid));
+                prop_and_value.AsArray.Add(LPCValueFactory.Create(prop_value));
 
                 var lv_and_prop = LPCValueFactory.CreateMapping();
                 lv_and_prop.AsMapping.Add("prop", prop_and_value);
@@ -514,15 +514,15 @@ public partial class ScriptM
             }
 
             var lv = 3 + (skill_level + 2) / 5 * 5;
-            ga_grid = new int[] { 0, 100, 100, 200, 200, 300, 300, 0 }[(lv + 2) / 5];
-            if (lv <= 28 && lv < value)
+            prop_value = new int[] { 0, 100, 100, 200, 200, 300, 300, 0 }[(lv + 2) / 5];
+            if (lv <= 28 && lv < min_level)
             {
-                if (ga_grid > 0)
+                if (prop_value > 0)
                 {
-                    value = lv;
+                    min_level = lv;
                     var prop_and_value = LPCValueFactory.CreateArray();
                     prop_and_value.AsArray.Add(LPCValueFactory.Create(2796));
-                    prop_and_value.AsArray.Add(LPCValueFactory.Create(ga_grid));
+                    prop_and_value.AsArray.Add(LPCValueFactory.Create(prop_value));
 
                     var lv_and_prop = LPCValueFactory.CreateMapping();
                     lv_and_prop.AsMapping.Add("prop", prop_and_value);
@@ -534,12 +534,12 @@ public partial class ScriptM
         }
 
         {
-            var ga_grid = new int[] { 0, 200, 400, 700, 1000, 1500, 2000, 0 }[(skill_level + 1) / 5];
-            if (ga_grid > 0)
+            var prop_value = new int[] { 0, 200, 400, 700, 1000, 1500, 2000, 0 }[(skill_level + 1) / 5];
+            if (prop_value > 0)
             {
                 var prop_and_value = LPCValueFactory.CreateArray();
                 prop_and_value.AsArray.Add(LPCValueFactory.Create(562));
-                prop_and_value.AsArray.Add(LPCValueFactory.Create(ga_grid));
+                prop_and_value.AsArray.Add(LPCValueFactory.Create(prop_value));
 
                 var lv_and_prop = LPCValueFactory.CreateMapping();
                 lv_and_prop.AsMapping.Add("prop", prop_and_value);
@@ -548,15 +548,15 @@ public partial class ScriptM
             }
 
             var lv = 4 + (skill_level + 1) / 5 * 5;
-            ga_grid = new int[] { 0, 200, 200, 300, 300, 500, 500, 0 }[(lv + 1) / 5];
-            if (lv <= 29 && lv < value)
+            prop_value = new int[] { 0, 200, 200, 300, 300, 500, 500, 0 }[(lv + 1) / 5];
+            if (lv <= 29 && lv < min_level)
             {
-                if (ga_grid > 0)
+                if (prop_value > 0)
                 {
-                    value = lv;
+                    min_level = lv;
                     var prop_and_value = LPCValueFactory.CreateArray();
                     prop_and_value.AsArray.Add(LPCValueFactory.Create(562));
-                    prop_and_value.AsArray.Add(LPCValueFactory.Create(ga_grid));
+                    prop_and_value.AsArray.Add(LPCValueFactory.Create(prop_value));
 
                     var lv_and_prop = LPCValueFactory.CreateMapping();
                     lv_and_prop.AsMapping.Add("prop", prop_and_value);
@@ -569,12 +569,12 @@ public partial class ScriptM
 
         {
             // Thresholds 5, 10, …, 30. Levels 0 to 4 give index 0, so no earned entry.
-            var ga_grid = new int[] { 0, 100, 200, 400, 600, 900, 1200, 0 }[skill_level / 5];
-            if (ga_grid > 0)
+            var prop_value = new int[] { 0, 100, 200, 400, 600, 900, 1200, 0 }[skill_level / 5];
+            if (prop_value > 0)
             {
                 var prop_and_value = LPCValueFactory.CreateArray();
                 prop_and_value.AsArray.Add(LPCValueFactory.Create(2977));
-                prop_and_value.AsArray.Add(LPCValueFactory.Create(ga_grid));
+                prop_and_value.AsArray.Add(LPCValueFactory.Create(prop_value));
 
                 var lv_and_prop = LPCValueFactory.CreateMapping();
                 lv_and_prop.AsMapping.Add("prop", prop_and_value);
@@ -585,15 +585,15 @@ public partial class ScriptM
             // Example: level 30 gives lv 35, which is past the cap of 30, so this attribute has no
             // preview at the maximum level.
             var lv = 5 + skill_level / 5 * 5;
-            ga_grid = new int[] { 0, 100, 100, 200, 200, 300, 300, 0 }[lv / 5];
-            if (lv <= 30 && lv < value)
+            prop_value = new int[] { 0, 100, 100, 200, 200, 300, 300, 0 }[lv / 5];
+            if (lv <= 30 && lv < min_level)
             {
-                if (ga_grid > 0)
+                if (prop_value > 0)
                 {
-                    value = lv;
+                    min_level = lv;
                     var prop_and_value = LPCValueFactory.CreateArray();
                     prop_and_value.AsArray.Add(LPCValueFactory.Create(2977));
-                    prop_and_value.AsArray.Add(LPCValueFactory.Create(ga_grid));
+                    prop_and_value.AsArray.Add(LPCValueFactory.Create(prop_value));
 
                     var lv_and_prop = LPCValueFactory.CreateMapping();
                     lv_and_prop.AsMapping.Add("prop", prop_and_value);
@@ -606,9 +606,9 @@ public partial class ScriptM
 
         // Only the single nearest upcoming level is listed in this method, so the list holds at
         // most one entry.
-        if (value != Int32.MaxValue)
+        if (min_level != Int32.MaxValue)
         {
-            equip_skill_levels.Add(value);
+            equip_skill_levels.Add(min_level);
         }
         equip_skill_levels.Sort();
         for (int i = 0; i < equip_skill_levels.Count; i++)
@@ -626,7 +626,7 @@ public partial class ScriptM
     /// </summary>
     private static object EX_SKILLS_PROP_GIANT_HEART(int skill_level)//巨心 忍法
     {
-        int value = Int32.MaxValue;
+        int min_level = Int32.MaxValue;
         List<int> equip_skill_levels = new List<int>();
         Dictionary<int, LPCValue> equip_skill_to_prop = new Dictionary<int, LPCValue>();
         LPCValue ret = LPCValueFactory.CreateArray();
@@ -634,12 +634,12 @@ public partial class ScriptM
         {
             // Step 10 from level 1: thresholds 1, 11 and 21. Example: level 11 gives (11+9)/10 =
             // 2, so 300.
-            var ga_grid = new int[] { 0, 100, 300, 600, 0 }[(skill_level + 9) / 10];
-            if (ga_grid > 0)
+            var prop_value = new int[] { 0, 100, 300, 600, 0 }[(skill_level + 9) / 10];
+            if (prop_value > 0)
             {
                 var prop_and_value = LPCValueFactory.CreateArray();
                 prop_and_value.AsArray.Add(LPCValueFactory.Create(10));
-                prop_and_value.AsArray.Add(LPCValueFactory.Create(ga_grid));
+                prop_and_value.AsArray.Add(LPCValueFactory.Create(prop_value));
 
                 var lv_and_prop = LPCValueFactory.CreateMapping();
                 lv_and_prop.AsMapping.Add("prop", prop_and_value);
@@ -649,15 +649,15 @@ public partial class ScriptM
 
             // Example: level 11 gives lv 21 and index 3, so 300, which is 600 - 300.
             var lv = 1 + (skill_level + 9) / 10 * 10;
-            ga_grid = new int[] { 0, 100, 200, 300, 0 }[(lv + 9) / 10];
-            if (lv <= 21 && lv < value)
+            prop_value = new int[] { 0, 100, 200, 300, 0 }[(lv + 9) / 10];
+            if (lv <= 21 && lv < min_level)
             {
-                if (ga_grid > 0)
+                if (prop_value > 0)
                 {
-                    value = lv;
+                    min_level = lv;
                     var prop_and_value = LPCValueFactory.CreateArray();
                     prop_and_value.AsArray.Add(LPCValueFactory.Create(10));
-                    prop_and_value.AsArray.Add(LPCValueFactory.Create(ga_grid));
+                    prop_and_value.AsArray.Add(LPCValueFactory.Create(prop_value));
 
                     var lv_and_prop = LPCValueFactory.CreateMapping();
                     lv_and_prop.AsMapping.Add("prop", prop_and_value);
@@ -671,12 +671,12 @@ public partial class ScriptM
         {
             // Each following step-10 block starts one level later (2, 3, …), so their candidate
             // levels never tie.
-            var ga_grid = new int[] { 0, 100, 300, 600, 0 }[(skill_level + 8) / 10];
-            if (ga_grid > 0)
+            var prop_value = new int[] { 0, 100, 300, 600, 0 }[(skill_level + 8) / 10];
+            if (prop_value > 0)
             {
                 var prop_and_value = LPCValueFactory.CreateArray();
                 prop_and_value.AsArray.Add(LPCValueFactory.Create(2978));
-                prop_and_value.AsArray.Add(LPCValueFactory.Create(ga_grid));
+                prop_and_value.AsArray.Add(LPCValueFactory.Create(prop_value));
 
                 var lv_and_prop = LPCValueFactory.CreateMapping();
                 lv_and_prop.AsMapping.Add("prop", prop_and_value);
@@ -685,15 +685,15 @@ public partial class ScriptM
             }
 
             var lv = 2 + (skill_level + 8) / 10 * 10;
-            ga_grid = new int[] { 0, 100, 200, 300, 0 }[(lv + 8) / 10];
-            if (lv <= 22 && lv < value)
+            prop_value = new int[] { 0, 100, 200, 300, 0 }[(lv + 8) / 10];
+            if (lv <= 22 && lv < min_level)
             {
-                if (ga_grid > 0)
+                if (prop_value > 0)
                 {
-                    value = lv;
+                    min_level = lv;
                     var prop_and_value = LPCValueFactory.CreateArray();
                     prop_and_value.AsArray.Add(LPCValueFactory.Create(2978));
-                    prop_and_value.AsArray.Add(LPCValueFactory.Create(ga_grid));
+                    prop_and_value.AsArray.Add(LPCValueFactory.Create(prop_value));
 
                     var lv_and_prop = LPCValueFactory.CreateMapping();
                     lv_and_prop.AsMapping.Add("prop", prop_and_value);
@@ -705,12 +705,12 @@ public partial class ScriptM
         }
 
         {
-            var ga_grid = new int[] { 0, 100, 300, 600, 0 }[(skill_level + 7) / 10];
-            if (ga_grid > 0)
+            var prop_value = new int[] { 0, 100, 300, 600, 0 }[(skill_level + 7) / 10];
+            if (prop_value > 0)
             {
                 var prop_and_value = LPCValueFactory.CreateArray();
                 prop_and_value.AsArray.Add(LPCValueFactory.Create(2979));
-                prop_and_value.AsArray.Add(LPCValueFactory.Create(ga_grid));
+                prop_and_value.AsArray.Add(LPCValueFactory.Create(prop_value));
 
                 var lv_and_prop = LPCValueFactory.CreateMapping();
                 lv_and_prop.AsMapping.Add("prop", prop_and_value);
@@ -719,15 +719,15 @@ public partial class ScriptM
             }
 
             var lv = 3 + (skill_level + 7) / 10 * 10;
-            ga_grid = new int[] { 0, 100, 200, 300, 0 }[(lv + 7) / 10];
-            if (lv <= 23 && lv < value)
+            prop_value = new int[] { 0, 100, 200, 300, 0 }[(lv + 7) / 10];
+            if (lv <= 23 && lv < min_level)
             {
-                if (ga_grid > 0)
+                if (prop_value > 0)
                 {
-                    value = lv;
+                    min_level = lv;
                     var prop_and_value = LPCValueFactory.CreateArray();
                     prop_and_value.AsArray.Add(LPCValueFactory.Create(2979));
-                    prop_and_value.AsArray.Add(LPCValueFactory.Create(ga_grid));
+                    prop_and_value.AsArray.Add(LPCValueFactory.Create(prop_value));
 
                     var lv_and_prop = LPCValueFactory.CreateMapping();
                     lv_and_prop.AsMapping.Add("prop", prop_and_value);
@@ -740,12 +740,12 @@ public partial class ScriptM
 
         {
             // Step 5 from 4: thresholds 4, 9, …, 29. Example: level 9 gives index 2, so 600.
-            var ga_grid = new int[] { 0, 300, 600, 1100, 1600, 2400, 3200, 0 }[(skill_level + 1) / 5];
-            if (ga_grid > 0)
+            var prop_value = new int[] { 0, 300, 600, 1100, 1600, 2400, 3200, 0 }[(skill_level + 1) / 5];
+            if (prop_value > 0)
             {
                 var prop_and_value = LPCValueFactory.CreateArray();
                 prop_and_value.AsArray.Add(LPCValueFactory.Create(2787));
-                prop_and_value.AsArray.Add(LPCValueFactory.Create(ga_grid));
+                prop_and_value.AsArray.Add(LPCValueFactory.Create(prop_value));
 
                 var lv_and_prop = LPCValueFactory.CreateMapping();
                 lv_and_prop.AsMapping.Add("prop", prop_and_value);
@@ -754,15 +754,15 @@ public partial class ScriptM
             }
 
             var lv = 4 + (skill_level + 1) / 5 * 5;
-            ga_grid = new int[] { 0, 300, 300, 500, 500, 800, 800, 0 }[(lv + 1) / 5];
-            if (lv <= 29 && lv < value)
+            prop_value = new int[] { 0, 300, 300, 500, 500, 800, 800, 0 }[(lv + 1) / 5];
+            if (lv <= 29 && lv < min_level)
             {
-                if (ga_grid > 0)
+                if (prop_value > 0)
                 {
-                    value = lv;
+                    min_level = lv;
                     var prop_and_value = LPCValueFactory.CreateArray();
                     prop_and_value.AsArray.Add(LPCValueFactory.Create(2787));
-                    prop_and_value.AsArray.Add(LPCValueFactory.Create(ga_grid));
+                    prop_and_value.AsArray.Add(LPCValueFactory.Create(prop_value));
 
                     var lv_and_prop = LPCValueFactory.CreateMapping();
                     lv_and_prop.AsMapping.Add("prop", prop_and_value);
@@ -776,12 +776,12 @@ public partial class ScriptM
         {
             // Step 5 from 5, with running totals ten times the other tables. Example: level 10
             // gives index 2, so 4000.
-            var ga_grid = new int[] { 0, 2000, 4000, 7000, 10000, 15000, 20000, 0 }[skill_level / 5];
-            if (ga_grid > 0)
+            var prop_value = new int[] { 0, 2000, 4000, 7000, 10000, 15000, 20000, 0 }[skill_level / 5];
+            if (prop_value > 0)
             {
                 var prop_and_value = LPCValueFactory.CreateArray();
                 prop_and_value.AsArray.Add(LPCValueFactory.Create(3));
-                prop_and_value.AsArray.Add(LPCValueFactory.Create(ga_grid));
+                prop_and_value.AsArray.Add(LPCValueFactory.Create(prop_value));
 
                 var lv_and_prop = LPCValueFactory.CreateMapping();
                 lv_and_prop.AsMapping.Add("prop", prop_and_value);
@@ -791,15 +791,15 @@ public partial class ScriptM
 
             var lv = 5 + skill_level / 5 * 5;
             // Example: level 10 gives lv 15 and index 3, so 3000, which is 7000 - 4000.
-            ga_grid = new int[] { 0, 2000, 2000, 3000, 3000, 5000, 5000, 0 }[lv / 5];
-            if (lv <= 30 && lv < value)
+            prop_value = new int[] { 0, 2000, 2000, 3000, 3000, 5000, 5000, 0 }[lv / 5];
+            if (lv <= 30 && lv < min_level)
             {
-                if (ga_grid > 0)
+                if (prop_value > 0)
                 {
-                    value = lv;
+                    min_level = lv;
                     var prop_and_value = LPCValueFactory.CreateArray();
                     prop_and_value.AsArray.Add(LPCValueFactory.Create(3));
-                    prop_and_value.AsArray.Add(LPCValueFactory.Create(ga_grid));
+                    prop_and_value.AsArray.Add(LPCValueFactory.Create(prop_value));
 
                     var lv_and_prop = LPCValueFactory.CreateMapping();
                     lv_and_prop.AsMapping.Add("prop", prop_and_value);
@@ -811,12 +811,12 @@ public partial class ScriptM
         }
 
         {
-            var ga_grid = new int[] { 0, 100, 300, 600, 0 }[(skill_level + 4) / 10];
-            if (ga_grid > 0)
+            var prop_value = new int[] { 0, 100, 300, 600, 0 }[(skill_level + 4) / 10];
+            if (prop_value > 0)
             {
                 var prop_and_value = LPCValueFactory.CreateArray();
                 prop_and_value.AsArray.Add(LPCValueFactory.Create(2768));
-                prop_and_value.AsArray.Add(LPCValueFactory.Create(ga_grid));
+                prop_and_value.AsArray.Add(LPCValueFactory.Create(prop_value));
 
                 var lv_and_prop = LPCValueFactory.CreateMapping();
                 lv_and_prop.AsMapping.Add("prop", prop_and_value);
@@ -825,15 +825,15 @@ public partial class ScriptM
             }
 
             var lv = 6 + (skill_level + 4) / 10 * 10;
-            ga_grid = new int[] { 0, 100, 200, 300, 0 }[(lv + 4) / 10];
-            if (lv <= 26 && lv < value)
+            prop_value = new int[] { 0, 100, 200, 300, 0 }[(lv + 4) / 10];
+            if (lv <= 26 && lv < min_level)
             {
-                if (ga_grid > 0)
+                if (prop_value > 0)
                 {
-                    value = lv;
+                    min_level = lv;
                     var prop_and_value = LPCValueFactory.CreateArray();
                     prop_and_value.AsArray.Add(LPCValueFactory.Create(2768));
-                    prop_and_value.AsArray.Add(LPCValueFactory.Create(ga_grid));
+                    prop_and_value.AsArray.Add(LPCValueFactory.Create(prop_value));
 
                     var lv_and_prop = LPCValueFactory.CreateMapping();
                     lv_and_prop.AsMapping.Add("prop", prop_and_value);
@@ -845,12 +845,12 @@ public partial class ScriptM
         }
 
         {
-            var ga_grid = new int[] { 0, 100, 300, 600, 0 }[(skill_level + 3) / 10];
-            if (ga_grid > 0)
+            var prop_value = new int[] { 0, 100, 300, 600, 0 }[(skill_level + 3) / 10];
+            if (prop_value > 0)
             {
                 var prop_and_value = LPCValueFactory.CreateArray();
                 prop_and_value.AsArray.Add(LPCValueFactory.Create(2980));
-                prop_and_value.AsArray.Add(LPCValueFactory.Create(ga_grid));
+                prop_and_value.AsArray.Add(LPCValueFactory.Create(prop_value));
 
                 var lv_and_prop = LPCValueFactory.CreateMapping();
                 lv_and_prop.AsMapping.Add("prop", prop_and_value);
@@ -859,15 +859,15 @@ public partial class ScriptM
             }
 
             var lv = 7 + (skill_level + 3) / 10 * 10;
-            ga_grid = new int[] { 0, 100, 200, 300, 0 }[(lv + 3) / 10];
-            if (lv <= 27 && lv < value)
+            prop_value = new int[] { 0, 100, 200, 300, 0 }[(lv + 3) / 10];
+            if (lv <= 27 && lv < min_level)
             {
-                if (ga_grid > 0)
+                if (prop_value > 0)
                 {
-                    value = lv;
+                    min_level = lv;
                     var prop_and_value = LPCValueFactory.CreateArray();
                     prop_and_value.AsArray.Add(LPCValueFactory.Create(2980));
-                    prop_and_value.AsArray.Add(LPCValueFactory.Create(ga_grid));
+                    prop_and_value.AsArray.Add(LPCValueFactory.Create(prop_value));
 
                     var lv_and_prop = LPCValueFactory.CreateMapping();
                     lv_and_prop.AsMapping.Add("prop", prop_and_value);
@@ -879,12 +879,12 @@ public partial class ScriptM
         }
 
         {
-            var ga_grid = new int[] { 0, 100, 300, 600, 0 }[(skill_level + 2) / 10];
-            if (ga_grid > 0)
+            var prop_value = new int[] { 0, 100, 300, 600, 0 }[(skill_level + 2) / 10];
+            if (prop_value > 0)
             {
                 var prop_and_value = LPCValueFactory.CreateArray();
                 prop_and_value.AsArray.Add(LPCValueFactory.Create(2981));
-                prop_and_value.AsArray.Add(LPCValueFactory.Create(ga_grid));
+                prop_and_value.AsArray.Add(LPCValueFactory.Create(prop_value));
 
                 var lv_and_prop = LPCValueFactory.CreateMapping();
                 lv_and_prop.AsMapping.Add("prop", prop_and_value);
@@ -893,15 +893,15 @@ public partial class ScriptM
             }
 
             var lv = 8 + (skill_level + 2) / 10 * 10;
-            ga_grid = new int[] { 0, 100, 200, 300, 0 }[(lv + 2) / 10];
-            if (lv <= 28 && lv < value)
+            prop_value = new int[] { 0, 100, 200, 300, 0 }[(lv + 2) / 10];
+            if (lv <= 28 && lv < min_level)
             {
-                if (ga_grid > 0)
+                if (prop_value > 0)
                 {
-                    value = lv;
+                    min_level = lv;
                     var prop_and_value = LPCValueFactory.CreateArray();
                     prop_and_value.AsArray.Add(LPCValueFactory.Create(2981));
-                    prop_and_value.AsArray.Add(LPCValueFactory.Create(ga_grid));
+                    prop_and_value.AsArray.Add(LPCValueFactory.Create(prop_value));
 
                     var lv_and_prop = LPCValueFactory.CreateMapping();
                     lv_and_prop.AsMapping.Add("prop", prop_and_value);
@@ -913,9 +913,9 @@ public partial class ScriptM
         }
 
         // Holds at most one level, the nearest upcoming bonus across all blocks.
-        if (value != Int32.MaxValue)
+        if (min_level != Int32.MaxValue)
         {
-            equip_skill_levels.Add(value);
+            equip_skill_levels.Add(min_level);
         }
         equip_skill_levels.Sort();
         for (int i = 0; i < equip_skill_levels.Count; i++)
