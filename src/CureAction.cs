@@ -83,8 +83,7 @@ public class CureAction : IAction {
                     }
 
                     BloodController bc = BloodController.New();
-                    GameObject blood = bc.gameObject;
-                    blood.transform.position = U3DUtil.FindChild(ob.transform.parent.transform.gameObject, "blood_pos").transform.position;
+                    bc.transform.position = U3DUtil.FindChild(ob.transform.parent.gameObject, "blood_pos").transform.position;
                     bc.pos = bc.transform.position;
                     bc.bShowBackground = false;
                     //位置

@@ -309,8 +309,7 @@ public class DamageAction : IAction {
                 continue;
             }
             BloodController bc = BloodController.New();
-            GameObject blood = bc.gameObject;
-            blood.transform.position = U3DUtil.FindChild(ob.transform.parent.transform.gameObject, "blood_pos").transform.position;
+            bc.transform.position = U3DUtil.FindChild(ob.transform.parent.gameObject, "blood_pos").transform.position;
             bc.pos = bc.transform.position;
             bc.oneDeadly = oneDeadly;
             // Only the first hit of a payload draws a background. Its controller's totalTime is

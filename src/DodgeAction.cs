@@ -17,8 +17,7 @@ public class DodgeAction : IAction {
     }
 
     static public DodgeAction New() {
-        DodgeAction da = new DodgeAction();
-        return da;
+        return new DodgeAction();
     }
 
     public override void Play()

@@ -44,13 +44,11 @@ public class GameInitCtr : MonoBehaviour
         fontTemp.dynamicFont.RequestCharactersInTexture(L.ACTIVITYUI_MENU_1);
         Texture2D texture = (Texture2D)fontTemp.dynamicFont.material.mainTexture;
 
-        Color color;
         Color[] cols = texture.GetPixels();
         Debug.Log("length = " + cols.Length);
         for (int i = 0; i < cols.Length; i++)
         {
-            color = cols[i];
-            if (color.a != 0)
+            if (cols[i].a != 0)
             {
                 App.dynamicFont = true;
                 break;

@@ -16,8 +16,7 @@ public class HideWeapon : IAction {
 
     static public HideWeapon New()
     {
-        HideWeapon a = new HideWeapon();
-        return a;
+        return new HideWeapon();
     }
 
     public override void Play()

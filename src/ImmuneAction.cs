@@ -16,8 +16,7 @@ public class ImmuneAction : IAction {
 
     static public ImmuneAction New()
     {
-        ImmuneAction a = new ImmuneAction();
-        return a;
+        return new ImmuneAction();
     }
 
     public override void Play()

@@ -16,8 +16,7 @@ public class InvalidAction : IAction {
 
     static public InvalidAction New()
     {
-        InvalidAction a = new InvalidAction();
-        return a;
+        return new InvalidAction();
     }
 
     public override void Play()

@@ -171,8 +171,7 @@ public abstract class SdkBase : MonoBehaviour
         System.Version serverVer;
         if (System.Version.TryParse(ServerListM.Ver, out serverVer) && new System.Version(App.ver) < serverVer)
         {
-            string url = string.Empty;
-            url = string.Format("market://details?id={0}",PhoneTool.GetBundleName());
+            string url = string.Format("market://details?id={0}",PhoneTool.GetBundleName());
             Debug.LogWarning("游戏更新地址为:" + url);
             if (!string.IsNullOrEmpty(url))
             {
