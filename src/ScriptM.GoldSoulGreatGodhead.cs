@@ -30,14 +30,14 @@ public partial class ScriptM
         Value ret = ValueFactory.CreateArray();
         Value temp_ret;
         Value temp_ret_sub;
-        int temp;
+        int prop_value;
 
         // 攻击臂力转换
-        temp = new int[] { 0, 1, 2, 3, 0 }[(skill_level + 9) / 10];
-        if (temp > 0) {
+        prop_value = new int[] { 0, 1, 2, 3, 0 }[(skill_level + 9) / 10];
+        if (prop_value > 0) {
             temp_ret = ValueFactory.CreateArray();
             temp_ret.AsArray.Add(ValueFactory.Create(5));
-            temp_ret.AsArray.Add(ValueFactory.Create(temp));
+            temp_ret.AsArray.Add(ValueFactory.Create(prop_value));
             temp_ret_sub = ValueFactory.CreateMapping();
             temp_ret_sub.AsMapping.Add("prop", temp_ret);
             temp_ret_sub.AsMapping.Add("level", ValueFactory.Create(1));
@@ -52,15 +52,15 @@ public partial class ScriptM
         // The amount gained at that next tier, looked up with the same offset. Example:
         // active_level 21 gives (21 + 9) / 10 = 3, which maps to 1. Past the last tier it maps to
         // 0 and no entry is made.
-        temp = new int[] { 0, 1, 1, 1, 0 }[(active_level + 9) / 10];
+        prop_value = new int[] { 0, 1, 1, 1, 0 }[(active_level + 9) / 10];
         // 21 is the last unlock level this effect has. Only a level lower than every earlier
         // candidate replaces min_level. Ties cannot happen, because each effect's levels end in a
         // different digit.
-        if (active_level <= 21 && active_level < min_level && temp > 0) {
+        if (active_level <= 21 && active_level < min_level && prop_value > 0) {
             min_level = active_level;
             temp_ret = ValueFactory.CreateArray();
             temp_ret.AsArray.Add(ValueFactory.Create(5));
-            temp_ret.AsArray.Add(ValueFactory.Create(temp));
+            temp_ret.AsArray.Add(ValueFactory.Create(prop_value));
             temp_ret_sub = ValueFactory.CreateMapping();
             temp_ret_sub.AsMapping.Add("prop", temp_ret);
             temp_ret_sub.AsMapping.Add("level", ValueFactory.Create(active_level));
@@ -69,11 +69,11 @@ public partial class ScriptM
         }
 
         // 防御根骨转换
-        temp = new int[] { 0, 1, 2, 3, 0 }[(skill_level + 8) / 10];
-        if (temp > 0) {
+        prop_value = new int[] { 0, 1, 2, 3, 0 }[(skill_level + 8) / 10];
+        if (prop_value > 0) {
             temp_ret = ValueFactory.CreateArray();
             temp_ret.AsArray.Add(ValueFactory.Create(6));
-            temp_ret.AsArray.Add(ValueFactory.Create(temp));
+            temp_ret.AsArray.Add(ValueFactory.Create(prop_value));
             temp_ret_sub = ValueFactory.CreateMapping();
             temp_ret_sub.AsMapping.Add("prop", temp_ret);
             temp_ret_sub.AsMapping.Add("level", ValueFactory.Create(2));
@@ -82,12 +82,12 @@ public partial class ScriptM
 
         // Example: skill_level 5 gives tier 1, so the next tier starts at 2 + 10 = 12.
         active_level = 2 + (skill_level + 8) / 10 * 10;
-        temp = new int[] { 0, 1, 1, 1, 0 }[(active_level + 8) / 10];
-        if (active_level <= 22 && active_level < min_level && temp > 0) {
+        prop_value = new int[] { 0, 1, 1, 1, 0 }[(active_level + 8) / 10];
+        if (active_level <= 22 && active_level < min_level && prop_value > 0) {
             min_level = active_level;
             temp_ret = ValueFactory.CreateArray();
             temp_ret.AsArray.Add(ValueFactory.Create(6));
-            temp_ret.AsArray.Add(ValueFactory.Create(temp));
+            temp_ret.AsArray.Add(ValueFactory.Create(prop_value));
             temp_ret_sub = ValueFactory.CreateMapping();
             temp_ret_sub.AsMapping.Add("prop", temp_ret);
             temp_ret_sub.AsMapping.Add("level", ValueFactory.Create(active_level));
@@ -95,11 +95,11 @@ public partial class ScriptM
         }
 
         // 速度总纲转换
-        temp = new int[] { 0, 1, 2, 3, 0 }[(skill_level + 7) / 10];
-        if (temp > 0) {
+        prop_value = new int[] { 0, 1, 2, 3, 0 }[(skill_level + 7) / 10];
+        if (prop_value > 0) {
             temp_ret = ValueFactory.CreateArray();
             temp_ret.AsArray.Add(ValueFactory.Create(8));
-            temp_ret.AsArray.Add(ValueFactory.Create(temp));
+            temp_ret.AsArray.Add(ValueFactory.Create(prop_value));
             temp_ret_sub = ValueFactory.CreateMapping();
             temp_ret_sub.AsMapping.Add("prop", temp_ret);
             temp_ret_sub.AsMapping.Add("level", ValueFactory.Create(3));
@@ -107,14 +107,14 @@ public partial class ScriptM
         }
 
         active_level = 3 + (skill_level + 7) / 10 * 10;
-        temp = new int[] { 0, 1, 1, 1, 0 }[(active_level + 7) / 10];
+        prop_value = new int[] { 0, 1, 1, 1, 0 }[(active_level + 7) / 10];
         // This cap is 28, not the 23 its own tiers reach. A level of 33 still fails the lookup,
         // because it maps to the trailing 0.
-        if (active_level <= 28 && active_level < min_level && temp > 0) {
+        if (active_level <= 28 && active_level < min_level && prop_value > 0) {
             min_level = active_level;
             temp_ret = ValueFactory.CreateArray();
             temp_ret.AsArray.Add(ValueFactory.Create(8));
-            temp_ret.AsArray.Add(ValueFactory.Create(temp));
+            temp_ret.AsArray.Add(ValueFactory.Create(prop_value));
             temp_ret_sub = ValueFactory.CreateMapping();
             temp_ret_sub.AsMapping.Add("prop", temp_ret);
             temp_ret_sub.AsMapping.Add("level", ValueFactory.Create(active_level));
@@ -122,11 +122,11 @@ public partial class ScriptM
         }
 
         // 身法神力灵魂弱点无视
-        temp = new int[] { 0, 1, 2, 3, 0 }[(skill_level + 6) / 10];
-        if (temp > 0) {
+        prop_value = new int[] { 0, 1, 2, 3, 0 }[(skill_level + 6) / 10];
+        if (prop_value > 0) {
             temp_ret = ValueFactory.CreateArray();
             temp_ret.AsArray.Add(ValueFactory.Create(7));
-            temp_ret.AsArray.Add(ValueFactory.Create(temp));
+            temp_ret.AsArray.Add(ValueFactory.Create(prop_value));
             temp_ret_sub = ValueFactory.CreateMapping();
             temp_ret_sub.AsMapping.Add("prop", temp_ret);
             temp_ret_sub.AsMapping.Add("level", ValueFactory.Create(4));
@@ -134,12 +134,12 @@ public partial class ScriptM
         }
 
         active_level = 4 + (skill_level + 6) / 10 * 10;
-        temp = new int[] { 0, 1, 1, 1, 0 }[(active_level + 6) / 10];
-        if (active_level <= 24 && active_level < min_level && temp > 0) {
+        prop_value = new int[] { 0, 1, 1, 1, 0 }[(active_level + 6) / 10];
+        if (active_level <= 24 && active_level < min_level && prop_value > 0) {
             min_level = active_level;
             temp_ret = ValueFactory.CreateArray();
             temp_ret.AsArray.Add(ValueFactory.Create(7));
-            temp_ret.AsArray.Add(ValueFactory.Create(temp));
+            temp_ret.AsArray.Add(ValueFactory.Create(prop_value));
             temp_ret_sub = ValueFactory.CreateMapping();
             temp_ret_sub.AsMapping.Add("prop", temp_ret);
             temp_ret_sub.AsMapping.Add("level", ValueFactory.Create(active_level));
@@ -147,11 +147,11 @@ public partial class ScriptM
         }
 
         // 护盾每回合回复
-        temp = new int[] { 0, 30, 60, 90, 0 }[(skill_level + 4) / 10];
-        if (temp > 0) {
+        prop_value = new int[] { 0, 30, 60, 90, 0 }[(skill_level + 4) / 10];
+        if (prop_value > 0) {
             temp_ret = ValueFactory.CreateArray();
             temp_ret.AsArray.Add(ValueFactory.Create(2905));
-            temp_ret.AsArray.Add(ValueFactory.Create(temp));
+            temp_ret.AsArray.Add(ValueFactory.Create(prop_value));
             temp_ret_sub = ValueFactory.CreateMapping();
             temp_ret_sub.AsMapping.Add("prop", temp_ret);
             temp_ret_sub.AsMapping.Add("level", ValueFactory.Create(6));
@@ -160,12 +160,12 @@ public partial class ScriptM
 
         active_level = 6 + (skill_level + 4) / 10 * 10;
         // Each further tier adds 30, so the unlock amount is a constant 30.
-        temp = new int[] { 0, 30, 30, 30, 0 }[(active_level + 4) / 10];
-        if (active_level <= 26 && active_level < min_level && temp > 0) {
+        prop_value = new int[] { 0, 30, 30, 30, 0 }[(active_level + 4) / 10];
+        if (active_level <= 26 && active_level < min_level && prop_value > 0) {
             min_level = active_level;
             temp_ret = ValueFactory.CreateArray();
             temp_ret.AsArray.Add(ValueFactory.Create(2905));
-            temp_ret.AsArray.Add(ValueFactory.Create(temp));
+            temp_ret.AsArray.Add(ValueFactory.Create(prop_value));
             temp_ret_sub = ValueFactory.CreateMapping();
             temp_ret_sub.AsMapping.Add("prop", temp_ret);
             temp_ret_sub.AsMapping.Add("level", ValueFactory.Create(active_level));
@@ -173,11 +173,11 @@ public partial class ScriptM
         }
 
         // 第一阶段护盾每回合回复
-        temp = new int[] { 0, 30, 60, 90, 0 }[(skill_level + 3) / 10];
-        if (temp > 0) {
+        prop_value = new int[] { 0, 30, 60, 90, 0 }[(skill_level + 3) / 10];
+        if (prop_value > 0) {
             temp_ret = ValueFactory.CreateArray();
             temp_ret.AsArray.Add(ValueFactory.Create(2907));
-            temp_ret.AsArray.Add(ValueFactory.Create(temp));
+            temp_ret.AsArray.Add(ValueFactory.Create(prop_value));
             temp_ret_sub = ValueFactory.CreateMapping();
             temp_ret_sub.AsMapping.Add("prop", temp_ret);
             temp_ret_sub.AsMapping.Add("level", ValueFactory.Create(7));
@@ -185,12 +185,12 @@ public partial class ScriptM
         }
 
         active_level = 7 + (skill_level + 3) / 10 * 10;
-        temp = new int[] { 0, 30, 30, 30, 0 }[(active_level + 3) / 10];
-        if (active_level <= 27 && active_level < min_level && temp > 0) {
+        prop_value = new int[] { 0, 30, 30, 30, 0 }[(active_level + 3) / 10];
+        if (active_level <= 27 && active_level < min_level && prop_value > 0) {
             min_level = active_level;
             temp_ret = ValueFactory.CreateArray();
             temp_ret.AsArray.Add(ValueFactory.Create(2907));
-            temp_ret.AsArray.Add(ValueFactory.Create(temp));
+            temp_ret.AsArray.Add(ValueFactory.Create(prop_value));
             temp_ret_sub = ValueFactory.CreateMapping();
             temp_ret_sub.AsMapping.Add("prop", temp_ret);
             temp_ret_sub.AsMapping.Add("level", ValueFactory.Create(active_level));
@@ -198,11 +198,11 @@ public partial class ScriptM
         }
 
         // 第二阶段护盾每回合回复
-        temp = new int[] { 0, 30, 60, 90, 0 }[(skill_level + 2) / 10];
-        if (temp > 0) {
+        prop_value = new int[] { 0, 30, 60, 90, 0 }[(skill_level + 2) / 10];
+        if (prop_value > 0) {
             temp_ret = ValueFactory.CreateArray();
             temp_ret.AsArray.Add(ValueFactory.Create(2908));
-            temp_ret.AsArray.Add(ValueFactory.Create(temp));
+            temp_ret.AsArray.Add(ValueFactory.Create(prop_value));
             temp_ret_sub = ValueFactory.CreateMapping();
             temp_ret_sub.AsMapping.Add("prop", temp_ret);
             temp_ret_sub.AsMapping.Add("level", ValueFactory.Create(8));
@@ -210,23 +210,23 @@ public partial class ScriptM
         }
 
         active_level = 8 + (skill_level + 2) / 10 * 10;
-        temp = new int[] { 0, 30, 30, 30, 0 }[(active_level + 2) / 10];
-        if (active_level <= 28 && active_level < min_level && temp > 0) {
+        prop_value = new int[] { 0, 30, 30, 30, 0 }[(active_level + 2) / 10];
+        if (active_level <= 28 && active_level < min_level && prop_value > 0) {
             min_level = active_level;
             temp_ret = ValueFactory.CreateArray();
             temp_ret.AsArray.Add(ValueFactory.Create(2908));
-            temp_ret.AsArray.Add(ValueFactory.Create(temp));
+            temp_ret.AsArray.Add(ValueFactory.Create(prop_value));
             temp_ret_sub = ValueFactory.CreateMapping();
             temp_ret_sub.AsMapping.Add("prop", temp_ret);
             temp_ret_sub.AsMapping.Add("level", ValueFactory.Create(active_level));
             eff_list_info.Add(active_level, temp_ret_sub);
         }
         // 第三阶段护盾每回合回复
-        temp = new int[] { 0, 30, 60, 90, 0 }[(skill_level + 1) / 10];
-        if (temp > 0) {
+        prop_value = new int[] { 0, 30, 60, 90, 0 }[(skill_level + 1) / 10];
+        if (prop_value > 0) {
             temp_ret = ValueFactory.CreateArray();
             temp_ret.AsArray.Add(ValueFactory.Create(2909));
-            temp_ret.AsArray.Add(ValueFactory.Create(temp));
+            temp_ret.AsArray.Add(ValueFactory.Create(prop_value));
             temp_ret_sub = ValueFactory.CreateMapping();
             temp_ret_sub.AsMapping.Add("prop", temp_ret);
             temp_ret_sub.AsMapping.Add("level", ValueFactory.Create(9));
@@ -234,12 +234,12 @@ public partial class ScriptM
         }
 
         active_level = 9 + (skill_level + 1) / 10 * 10;
-        temp = new int[] { 0, 30, 30, 30, 0 }[(active_level + 1) / 10];
-        if (active_level <= 29 && active_level < min_level && temp > 0) {
+        prop_value = new int[] { 0, 30, 30, 30, 0 }[(active_level + 1) / 10];
+        if (active_level <= 29 && active_level < min_level && prop_value > 0) {
             min_level = active_level;
             temp_ret = ValueFactory.CreateArray();
             temp_ret.AsArray.Add(ValueFactory.Create(2909));
-            temp_ret.AsArray.Add(ValueFactory.Create(temp));
+            temp_ret.AsArray.Add(ValueFactory.Create(prop_value));
             temp_ret_sub = ValueFactory.CreateMapping();
             temp_ret_sub.AsMapping.Add("prop", temp_ret);
             temp_ret_sub.AsMapping.Add("level", ValueFactory.Create(active_level));
@@ -247,11 +247,11 @@ public partial class ScriptM
         }
 
         // 回复灵魂力
-        temp = new int[] { 0, 1, 1, 2, 2, 3, 4 }[skill_level / 5];
-        if (temp > 0) {
+        prop_value = new int[] { 0, 1, 1, 2, 2, 3, 4 }[skill_level / 5];
+        if (prop_value > 0) {
             temp_ret = ValueFactory.CreateArray();
             temp_ret.AsArray.Add(ValueFactory.Create(4694));
-            temp_ret.AsArray.Add(ValueFactory.Create(temp));
+            temp_ret.AsArray.Add(ValueFactory.Create(prop_value));
             temp_ret_sub = ValueFactory.CreateMapping();
             temp_ret_sub.AsMapping.Add("prop", temp_ret);
             temp_ret_sub.AsMapping.Add("level", ValueFactory.Create(5));
@@ -276,11 +276,11 @@ public partial class ScriptM
         }
 
         // 恢复NP
-        temp = new int[] { 0, 1, 2, 2 }[skill_level / 10];
-        if (temp > 0) {
+        prop_value = new int[] { 0, 1, 2, 2 }[skill_level / 10];
+        if (prop_value > 0) {
             temp_ret = ValueFactory.CreateArray();
             temp_ret.AsArray.Add(ValueFactory.Create(4692));
-            temp_ret.AsArray.Add(ValueFactory.Create(temp));
+            temp_ret.AsArray.Add(ValueFactory.Create(prop_value));
             temp_ret_sub = ValueFactory.CreateMapping();
             temp_ret_sub.AsMapping.Add("prop", temp_ret);
             temp_ret_sub.AsMapping.Add("level", ValueFactory.Create(10));
@@ -334,15 +334,15 @@ public partial class ScriptM
         Value ret = ValueFactory.CreateArray();
         Value temp_ret;
         Value temp_ret_sub;
-        int temp;
+        int prop_value;
 
         // 攻击臂力转换
-        temp = new int[] { 0, 1, 2, 3, 4, 5, 0 }[(skill_level + 9) / 10];
-        if (temp > 0)
+        prop_value = new int[] { 0, 1, 2, 3, 4, 5, 0 }[(skill_level + 9) / 10];
+        if (prop_value > 0)
         {
             temp_ret = ValueFactory.CreateArray();
             temp_ret.AsArray.Add(ValueFactory.Create(5));
-            temp_ret.AsArray.Add(ValueFactory.Create(temp));
+            temp_ret.AsArray.Add(ValueFactory.Create(prop_value));
             temp_ret_sub = ValueFactory.CreateMapping();
             temp_ret_sub.AsMapping.Add("prop", temp_ret);
             temp_ret_sub.AsMapping.Add("level", ValueFactory.Create(1));
@@ -351,14 +351,14 @@ public partial class ScriptM
 
         // Example: skill_level 35 gives tier 4, so the next tier starts at 41.
         int active_level = 1 + (skill_level + 9) / 10 * 10;
-        temp = new int[] { 0, 1, 1, 1, 1, 1, 0 }[(active_level + 9) / 10];
+        prop_value = new int[] { 0, 1, 1, 1, 1, 1, 0 }[(active_level + 9) / 10];
         // 41 is the start of tier 5, the last tier here.
-        if (active_level <= 41 && active_level < min_level && temp > 0)
+        if (active_level <= 41 && active_level < min_level && prop_value > 0)
         {
             min_level = active_level;
             temp_ret = ValueFactory.CreateArray();
             temp_ret.AsArray.Add(ValueFactory.Create(5));
-            temp_ret.AsArray.Add(ValueFactory.Create(temp));
+            temp_ret.AsArray.Add(ValueFactory.Create(prop_value));
             temp_ret_sub = ValueFactory.CreateMapping();
             temp_ret_sub.AsMapping.Add("prop", temp_ret);
             temp_ret_sub.AsMapping.Add("level", ValueFactory.Create(active_level));
@@ -366,12 +366,12 @@ public partial class ScriptM
         }
 
         // 防御根骨转换
-        temp = new int[] { 0, 1, 2, 3, 4, 5, 0 }[(skill_level + 8) / 10];
-        if (temp > 0)
+        prop_value = new int[] { 0, 1, 2, 3, 4, 5, 0 }[(skill_level + 8) / 10];
+        if (prop_value > 0)
         {
             temp_ret = ValueFactory.CreateArray();
             temp_ret.AsArray.Add(ValueFactory.Create(6));
-            temp_ret.AsArray.Add(ValueFactory.Create(temp));
+            temp_ret.AsArray.Add(ValueFactory.Create(prop_value));
             temp_ret_sub = ValueFactory.CreateMapping();
             temp_ret_sub.AsMapping.Add("prop", temp_ret);
             temp_ret_sub.AsMapping.Add("level", ValueFactory.Create(2));
@@ -379,13 +379,13 @@ public partial class ScriptM
         }
 
         active_level = 2 + (skill_level + 8) / 10 * 10;
-        temp = new int[] { 0, 1, 1, 1, 1, 1, 0 }[(active_level + 8) / 10];
-        if (active_level <= 42 && active_level < min_level && temp > 0)
+        prop_value = new int[] { 0, 1, 1, 1, 1, 1, 0 }[(active_level + 8) / 10];
+        if (active_level <= 42 && active_level < min_level && prop_value > 0)
         {
             min_level = active_level;
             temp_ret = ValueFactory.CreateArray();
             temp_ret.AsArray.Add(ValueFactory.Create(6));
-            temp_ret.AsArray.Add(ValueFactory.Create(temp));
+            temp_ret.AsArray.Add(ValueFactory.Create(prop_value));
             temp_ret_sub = ValueFactory.CreateMapping();
             temp_ret_sub.AsMapping.Add("prop", temp_ret);
             temp_ret_sub.AsMapping.Add("level", ValueFactory.Create(active_level));
@@ -393,12 +393,12 @@ public partial class ScriptM
         }
 
         // 速度总纲转换
-        temp = new int[] { 0, 1, 2, 3, 4, 5, 0 }[(skill_level + 7) / 10];
-        if (temp > 0)
+        prop_value = new int[] { 0, 1, 2, 3, 4, 5, 0 }[(skill_level + 7) / 10];
+        if (prop_value > 0)
         {
             temp_ret = ValueFactory.CreateArray();
             temp_ret.AsArray.Add(ValueFactory.Create(8));
-            temp_ret.AsArray.Add(ValueFactory.Create(temp));
+            temp_ret.AsArray.Add(ValueFactory.Create(prop_value));
             temp_ret_sub = ValueFactory.CreateMapping();
             temp_ret_sub.AsMapping.Add("prop", temp_ret);
             temp_ret_sub.AsMapping.Add("level", ValueFactory.Create(3));
@@ -406,13 +406,13 @@ public partial class ScriptM
         }
 
         active_level = 3 + (skill_level + 7) / 10 * 10;
-        temp = new int[] { 0, 1, 1, 1, 1, 1, 0 }[(active_level + 7) / 10];
-        if (active_level <= 48 && active_level < min_level && temp > 0)
+        prop_value = new int[] { 0, 1, 1, 1, 1, 1, 0 }[(active_level + 7) / 10];
+        if (active_level <= 48 && active_level < min_level && prop_value > 0)
         {
             min_level = active_level;
             temp_ret = ValueFactory.CreateArray();
             temp_ret.AsArray.Add(ValueFactory.Create(8));
-            temp_ret.AsArray.Add(ValueFactory.Create(temp));
+            temp_ret.AsArray.Add(ValueFactory.Create(prop_value));
             temp_ret_sub = ValueFactory.CreateMapping();
             temp_ret_sub.AsMapping.Add("prop", temp_ret);
             temp_ret_sub.AsMapping.Add("level", ValueFactory.Create(active_level));
@@ -420,12 +420,12 @@ public partial class ScriptM
         }
 
         // 身法神力灵魂弱点无视
-        temp = new int[] { 0, 1, 2, 3, 4, 5, 0 }[(skill_level + 6) / 10];
-        if (temp > 0)
+        prop_value = new int[] { 0, 1, 2, 3, 4, 5, 0 }[(skill_level + 6) / 10];
+        if (prop_value > 0)
         {
             temp_ret = ValueFactory.CreateArray();
             temp_ret.AsArray.Add(ValueFactory.Create(7));
-            temp_ret.AsArray.Add(ValueFactory.Create(temp));
+            temp_ret.AsArray.Add(ValueFactory.Create(prop_value));
             temp_ret_sub = ValueFactory.CreateMapping();
             temp_ret_sub.AsMapping.Add("prop", temp_ret);
             temp_ret_sub.AsMapping.Add("level", ValueFactory.Create(4));
@@ -433,13 +433,13 @@ public partial class ScriptM
         }
 
         active_level = 4 + (skill_level + 6) / 10 * 10;
-        temp = new int[] { 0, 1, 1, 1, 1, 1, 0 }[(active_level + 6) / 10];
-        if (active_level <= 44 && active_level < min_level && temp > 0)
+        prop_value = new int[] { 0, 1, 1, 1, 1, 1, 0 }[(active_level + 6) / 10];
+        if (active_level <= 44 && active_level < min_level && prop_value > 0)
         {
             min_level = active_level;
             temp_ret = ValueFactory.CreateArray();
             temp_ret.AsArray.Add(ValueFactory.Create(7));
-            temp_ret.AsArray.Add(ValueFactory.Create(temp));
+            temp_ret.AsArray.Add(ValueFactory.Create(prop_value));
             temp_ret_sub = ValueFactory.CreateMapping();
             temp_ret_sub.AsMapping.Add("prop", temp_ret);
             temp_ret_sub.AsMapping.Add("level", ValueFactory.Create(active_level));
@@ -447,12 +447,12 @@ public partial class ScriptM
         }
 
         // 护盾每回合回复
-        temp = new int[] { 0, 30, 60, 90, 120, 150, 0 }[(skill_level + 4) / 10];
-        if (temp > 0)
+        prop_value = new int[] { 0, 30, 60, 90, 120, 150, 0 }[(skill_level + 4) / 10];
+        if (prop_value > 0)
         {
             temp_ret = ValueFactory.CreateArray();
             temp_ret.AsArray.Add(ValueFactory.Create(2905));
-            temp_ret.AsArray.Add(ValueFactory.Create(temp));
+            temp_ret.AsArray.Add(ValueFactory.Create(prop_value));
             temp_ret_sub = ValueFactory.CreateMapping();
             temp_ret_sub.AsMapping.Add("prop", temp_ret);
             temp_ret_sub.AsMapping.Add("level", ValueFactory.Create(6));
@@ -460,13 +460,13 @@ public partial class ScriptM
         }
 
         active_level = 6 + (skill_level + 4) / 10 * 10;
-        temp = new int[] { 0, 30, 30, 30, 30, 30, 0 }[(active_level + 4) / 10];
-        if (active_level <= 46 && active_level < min_level && temp > 0)
+        prop_value = new int[] { 0, 30, 30, 30, 30, 30, 0 }[(active_level + 4) / 10];
+        if (active_level <= 46 && active_level < min_level && prop_value > 0)
         {
             min_level = active_level;
             temp_ret = ValueFactory.CreateArray();
             temp_ret.AsArray.Add(ValueFactory.Create(2905));
-            temp_ret.AsArray.Add(ValueFactory.Create(temp));
+            temp_ret.AsArray.Add(ValueFactory.Create(prop_value));
             temp_ret_sub = ValueFactory.CreateMapping();
             temp_ret_sub.AsMapping.Add("prop", temp_ret);
             temp_ret_sub.AsMapping.Add("level", ValueFactory.Create(active_level));
@@ -474,12 +474,12 @@ public partial class ScriptM
         }
 
         // 第一阶段护盾每回合回复
-        temp = new int[] { 0, 30, 60, 90, 120, 150, 0 }[(skill_level + 3) / 10];
-        if (temp > 0)
+        prop_value = new int[] { 0, 30, 60, 90, 120, 150, 0 }[(skill_level + 3) / 10];
+        if (prop_value > 0)
         {
             temp_ret = ValueFactory.CreateArray();
             temp_ret.AsArray.Add(ValueFactory.Create(2907));
-            temp_ret.AsArray.Add(ValueFactory.Create(temp));
+            temp_ret.AsArray.Add(ValueFactory.Create(prop_value));
             temp_ret_sub = ValueFactory.CreateMapping();
             temp_ret_sub.AsMapping.Add("prop", temp_ret);
             temp_ret_sub.AsMapping.Add("level", ValueFactory.Create(7));
@@ -487,13 +487,13 @@ public partial class ScriptM
         }
 
         active_level = 7 + (skill_level + 3) / 10 * 10;
-        temp = new int[] { 0, 30, 30, 30, 30, 30, 0 }[(active_level + 3) / 10];
-        if (active_level <= 47 && active_level < min_level && temp > 0)
+        prop_value = new int[] { 0, 30, 30, 30, 30, 30, 0 }[(active_level + 3) / 10];
+        if (active_level <= 47 && active_level < min_level && prop_value > 0)
         {
             min_level = active_level;
             temp_ret = ValueFactory.CreateArray();
             temp_ret.AsArray.Add(ValueFactory.Create(2907));
-            temp_ret.AsArray.Add(ValueFactory.Create(temp));
+            temp_ret.AsArray.Add(ValueFactory.Create(prop_value));
             temp_ret_sub = ValueFactory.CreateMapping();
             temp_ret_sub.AsMapping.Add("prop", temp_ret);
             temp_ret_sub.AsMapping.Add("level", ValueFactory.Create(active_level));
@@ -501,12 +501,12 @@ public partial class ScriptM
         }
 
         // 第二阶段护盾每回合回复
-        temp = new int[] { 0, 30, 60, 90, 120, 150, 0 }[(skill_level + 2) / 10];
-        if (temp > 0)
+        prop_value = new int[] { 0, 30, 60, 90, 120, 150, 0 }[(skill_level + 2) / 10];
+        if (prop_value > 0)
         {
             temp_ret = ValueFactory.CreateArray();
             temp_ret.AsArray.Add(ValueFactory.Create(2908));
-            temp_ret.AsArray.Add(ValueFactory.Create(temp));
+            temp_ret.AsArray.Add(ValueFactory.Create(prop_value));
             temp_ret_sub = ValueFactory.CreateMapping();
             temp_ret_sub.AsMapping.Add("prop", temp_ret);
             temp_ret_sub.AsMapping.Add("level", ValueFactory.Create(8));
@@ -514,13 +514,13 @@ public partial class ScriptM
         }
 
         active_level = 8 + (skill_level + 2) / 10 * 10;
-        temp = new int[] { 0, 30, 30, 30, 30, 30, 0 }[(active_level + 2) / 10];
-        if (active_level <= 48 && active_level < min_level && temp > 0)
+        prop_value = new int[] { 0, 30, 30, 30, 30, 30, 0 }[(active_level + 2) / 10];
+        if (active_level <= 48 && active_level < min_level && prop_value > 0)
         {
             min_level = active_level;
             temp_ret = ValueFactory.CreateArray();
             temp_ret.AsArray.Add(ValueFactory.Create(2908));
-            temp_ret.AsArray.Add(ValueFactory.Create(temp));
+            temp_ret.AsArray.Add(ValueFactory.Create(prop_value));
             temp_ret_sub = ValueFactory.CreateMapping();
             temp_ret_sub.AsMapping.Add("prop", temp_ret);
             temp_ret_sub.AsMapping.Add("level", ValueFactory.Create(active_level));
@@ -528,12 +528,12 @@ public partial class ScriptM
         }
 
         // 第三阶段护盾每回合回复
-        temp = new int[] { 0, 30, 60, 90, 120, 150, 0 }[(skill_level + 1) / 10];
-        if (temp > 0)
+        prop_value = new int[] { 0, 30, 60, 90, 120, 150, 0 }[(skill_level + 1) / 10];
+        if (prop_value > 0)
         {
             temp_ret = ValueFactory.CreateArray();
             temp_ret.AsArray.Add(ValueFactory.Create(2909));
-            temp_ret.AsArray.Add(ValueFactory.Create(temp));
+            temp_ret.AsArray.Add(ValueFactory.Create(prop_value));
             temp_ret_sub = ValueFactory.CreateMapping();
             temp_ret_sub.AsMapping.Add("prop", temp_ret);
             temp_ret_sub.AsMapping.Add("level", ValueFactory.Create(9));
@@ -541,13 +541,13 @@ public partial class ScriptM
         }
 
         active_level = 9 + (skill_level + 1) / 10 * 10;
-        temp = new int[] { 0, 30, 30, 30, 30, 30, 0 }[(active_level + 1) / 10];
-        if (active_level <= 49 && active_level < min_level && temp > 0)
+        prop_value = new int[] { 0, 30, 30, 30, 30, 30, 0 }[(active_level + 1) / 10];
+        if (active_level <= 49 && active_level < min_level && prop_value > 0)
         {
             min_level = active_level;
             temp_ret = ValueFactory.CreateArray();
             temp_ret.AsArray.Add(ValueFactory.Create(2909));
-            temp_ret.AsArray.Add(ValueFactory.Create(temp));
+            temp_ret.AsArray.Add(ValueFactory.Create(prop_value));
             temp_ret_sub = ValueFactory.CreateMapping();
             temp_ret_sub.AsMapping.Add("prop", temp_ret);
             temp_ret_sub.AsMapping.Add("level", ValueFactory.Create(active_level));
@@ -555,11 +555,11 @@ public partial class ScriptM
         }
 
         // 回复灵魂力
-        temp = new int[] {0, 1, 1, 2, 2, 3, 4, 4, 5, 6, 6}[skill_level / 5];
-        if (temp > 0) {
+        prop_value = new int[] {0, 1, 1, 2, 2, 3, 4, 4, 5, 6, 6}[skill_level / 5];
+        if (prop_value > 0) {
             temp_ret = ValueFactory.CreateArray();
             temp_ret.AsArray.Add(ValueFactory.Create(4694));
-            temp_ret.AsArray.Add(ValueFactory.Create(temp));
+            temp_ret.AsArray.Add(ValueFactory.Create(prop_value));
             temp_ret_sub = ValueFactory.CreateMapping();
             temp_ret_sub.AsMapping.Add("prop", temp_ret);
             temp_ret_sub.AsMapping.Add("level", ValueFactory.Create(5));
@@ -581,11 +581,11 @@ public partial class ScriptM
         }
 
         // 恢复NP
-        temp = new int[] {0, 0, 1, 1, 2, 2, 2, 3, 3, 3, 3}[skill_level / 5];
-        if (temp > 0) {
+        prop_value = new int[] {0, 0, 1, 1, 2, 2, 2, 3, 3, 3, 3}[skill_level / 5];
+        if (prop_value > 0) {
             temp_ret = ValueFactory.CreateArray();
             temp_ret.AsArray.Add(ValueFactory.Create(4692));
-            temp_ret.AsArray.Add(ValueFactory.Create(temp));
+            temp_ret.AsArray.Add(ValueFactory.Create(prop_value));
             temp_ret_sub = ValueFactory.CreateMapping();
             temp_ret_sub.AsMapping.Add("prop", temp_ret);
             temp_ret_sub.AsMapping.Add("level", ValueFactory.Create(10));
@@ -610,11 +610,11 @@ public partial class ScriptM
         if (skill_level >= 40) {
             // Slot 1 covers skill_level 50..59, with the amount applied at level 50. Slot 0
             // (40..49) has nothing yet.
-            temp = new int[] { 0, 100 }[(skill_level - 40) / 10 ];
-            if (temp > 0) {
+            prop_value = new int[] { 0, 100 }[(skill_level - 40) / 10 ];
+            if (prop_value > 0) {
                 temp_ret = ValueFactory.CreateArray();
                 temp_ret.AsArray.Add(ValueFactory.Create(497));
-                temp_ret.AsArray.Add(ValueFactory.Create(temp));
+                temp_ret.AsArray.Add(ValueFactory.Create(prop_value));
                 temp_ret_sub = ValueFactory.CreateMapping();
                 temp_ret_sub.AsMapping.Add("prop", temp_ret);
                 temp_ret_sub.AsMapping.Add("level", ValueFactory.Create(50));
@@ -640,11 +640,11 @@ public partial class ScriptM
 
         // 增加暴击
         if (skill_level >= 40) {
-            temp = new int[] { 0, 100 }[(skill_level - 40) / 10 ];
-            if (temp > 0) {
+            prop_value = new int[] { 0, 100 }[(skill_level - 40) / 10 ];
+            if (prop_value > 0) {
                 temp_ret = ValueFactory.CreateArray();
                 temp_ret.AsArray.Add(ValueFactory.Create(2797));
-                temp_ret.AsArray.Add(ValueFactory.Create(temp));
+                temp_ret.AsArray.Add(ValueFactory.Create(prop_value));
                 temp_ret_sub = ValueFactory.CreateMapping();
                 temp_ret_sub.AsMapping.Add("prop", temp_ret);
                 temp_ret_sub.AsMapping.Add("level", ValueFactory.Create(50));
